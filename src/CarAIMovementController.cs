@@ -35,14 +35,14 @@ public class CarAIMovementController : MonoBehaviour {
         else
         {
             // Under 10 units the car pauses, but only in GAMEPLAY state; 30 units keeps it moving.
-            if (dis < 10f && !_isPause && GameplayManager.Instance.mGameContoller == GameplayManager.GAMTECONTROLLERSTATE.GAMEPLAY)
+            if (dis < 10f && !_isPause && GameplayManager.Instance.mGameContoller == eGAME_CONTROLLER.Goat)
             {
                 _isPause = true;
                 PauseMovement();
             }
 
             // At exactly 10 units neither branch fires and the current state holds.
-            if (dis > 10f && _isPause && GameplayManager.Instance.mGameContoller == GameplayManager.GAMTECONTROLLERSTATE.GAMEPLAY)
+            if (dis > 10f && _isPause && GameplayManager.Instance.mGameContoller == eGAME_CONTROLLER.Goat)
             {
                 _isPause = false;
                 resumeMovement();

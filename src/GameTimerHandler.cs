@@ -35,7 +35,7 @@ public class GameTimerHandler : MonoBehaviour
 
         // In single mode the label is hidden after its text is set. An inactive object gets no
         // Update, so the count never runs.
-        if (GlobalVariables.mGamePlayMode == eGAME_PLAY_MODE.Single)
+        if (GlobalVariables.mGamePlayMode == eGAMEPLAY_MODE.FREEMODE)
            gameObject.SetActive(false);
     }
     int min, sec;

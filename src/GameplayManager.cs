@@ -142,7 +142,7 @@ public class GameplayManager : MonoBehaviour
     bool mb_ButtonEnable;                      //Enable This Button To Make Player To Jump in His Car
     float mf_TimerForDelay;                    //True When You Show Some Look At The Car
     [SerializeField]
-    SmooothFollowCamera CameraObjScript;       //Camera Object Script
+    SmooothCamera CameraObjScript;       //Camera Object Script
     GameObject cameraLookAt;                   //Camerr's LookAt Object
     int m_iTotalAchievements = 10;            //Using To Check How Many Achievements We Have
 

@@ -54,7 +54,7 @@ public class GoatHeadAnimationHandler : MonoBehaviour
         m_AniamtionNo = Random.Range(0, 6);
         m_Animator.SetInteger("IdelNo", m_AniamtionNo);
         // The steel hit sound plays only while the menu option page is showing.
-        if (GoatMenuHandler.Instance.mCurrentPage == eMENU_PAGE.MENU_OPTION)
+        if (GoatMenuHandler.Instance.mCurrentPage == eCURRENTPAGE.Menu)
         {
             SoundHandler.Instance.PlayHitSteel();
         }

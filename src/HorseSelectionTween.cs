@@ -20,6 +20,7 @@ public class HorseSelectionTween : MonoBehaviour
 	/// each load.
 	/// </summary>
 	public static int horseIndex;
+	public static string charSelected;
 
 	private Animator animatHorse1;
 	private Animator animatHorse2;
@@ -680,27 +681,27 @@ public class HorseSelectionTween : MonoBehaviour
 				// is released; next/previous presses after this do not change it in this class.
 				if (horseIndex == 1)
 				{
-					characterSelTween.charSelected = "Player1";
+					HorseSelectionTween.charSelected = "Player1";
 				}
 				if (horseIndex == 2)
 				{
-					characterSelTween.charSelected = "Player2";
+					HorseSelectionTween.charSelected = "Player2";
 				}
 				if (horseIndex == 3)
 				{
-					characterSelTween.charSelected = "Player3";
+					HorseSelectionTween.charSelected = "Player3";
 				}
 				if (horseIndex == 4)
 				{
-					characterSelTween.charSelected = "Player4";
+					HorseSelectionTween.charSelected = "Player4";
 				}
 				if (horseIndex == 5)
 				{
-					characterSelTween.charSelected = "Player5";
+					HorseSelectionTween.charSelected = "Player5";
 				}
 				if (horseIndex == 6)
 				{
-					characterSelTween.charSelected = "Player6";
+					HorseSelectionTween.charSelected = "Player6";
 				}
 			}
 
