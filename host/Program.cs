@@ -12,10 +12,16 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		EngineHost.PrefsPath = Environment.GetEnvironmentVariable("GOAT_PREFS") ?? Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+		bool quit = false;
+		EngineHost.Output = l =>
+		{
+			Console.WriteLine(l);
+			quit |= l == "[quit]";
+		};
 		Scenes.RegisterAll();
 		Scenes.Boot(args.Length > 0 ? args[0] : "LoadingScene");
 		string line;
-		while ((line = Console.ReadLine()) != null)
+		while (!quit && (line = Console.ReadLine()) != null)
 		{
 			line = line.Trim();
 			if (line.Length == 0 || line.StartsWith("#"))
@@ -79,7 +85,9 @@ public static class Program
 				Look();
 				return true;
 			case "prefs":
-				Console.WriteLine(File.Exists(EngineHost.PrefsPath) ? File.ReadAllText(EngineHost.PrefsPath).TrimEnd() : "(none)");
+				if (File.Exists(EngineHost.PrefsPath))
+					foreach (string[] p in File.ReadAllLines(EngineHost.PrefsPath).Select(l => l.Split('\t')))
+						Console.WriteLine("  " + p[1] + " = " + p[2]);
 				return true;
 		}
 		return false;

@@ -9,6 +9,12 @@ public static partial class Scenes
 	public static void RegisterAll()
 	{
 		EngineHost.RegisterScene("LoadingScene", LoadingScene);
+		EngineHost.RegisterScene("GoatSelectionScene", GoatSelectionScene);
+		EngineHost.RegisterScene("Village_Theme", Village_Theme);
+		EngineHost.RegisterScene("Jungle_Theme", Jungle_Theme);
+		EngineHost.RegisterScene("Game", Game);
+		EngineHost.RegisterScene("GameJungle", GameJungle);
+		EngineHost.RegisterScene("HorseMenu", HorseMenu);
 	}
 
 	/// <summary>
