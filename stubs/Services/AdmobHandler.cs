@@ -9,7 +9,8 @@ public class AdmobHandler
 
 	public static readonly AdmobHandler Instance = new AdmobHandler ();
 
-	bool interstitialLoaded;
+	// Static, so a fresh start (a test's reset of the static fields) has none loaded.
+	static bool interstitialLoaded;
 
 	public void RequestInterstitial ()
 	{
