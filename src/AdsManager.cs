@@ -112,7 +112,7 @@ public class AdsManager : ReadXML
 
 	IEnumerator IncreaseInstallCount ()
 	{
-		WWW www = new WWW ("http://installs.example/gamedownload/installcount.php?gamesid="+Application.bundleIdentifier);
+		WWW www = new WWW (installCountUrl+Application.bundleIdentifier);
 	
 		yield return www;
 

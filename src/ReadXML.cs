@@ -2,13 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Xml;
 using UnityEngine;
 
 /// <summary>
-/// Base of AdsManager: the ads and store settings, read from Resources/AdsSettings.xml in the
-/// program's folder.
+/// Base of AdsManager: the ads and store settings, read with Resources.Load ("AdsSettings"), the
+/// program's Resources/AdsSettings.xml.
 /// </summary>
 public class ReadXML : MonoBehaviour
 {
@@ -29,6 +28,8 @@ public class ReadXML : MonoBehaviour
 	public float adtoAdDelay;
 	public float levelCompleteAdDelay;
 	public bool isUnityVideoOnTop;
+	// Where the first start reports the install; the bundle identifier is appended.
+	public string installCountUrl;
 	// The more-game offered for install, and the coins each more-game's install gives.
 	public string currentPackageMoreGame = string.Empty;
 	public Dictionary<string, int> moreGamesPopupBundleIdsValues = new Dictionary<string, int> ();
@@ -42,7 +43,7 @@ public class ReadXML : MonoBehaviour
 	public IEnumerator LoadBaseXMLData ()
 	{
 		XmlDocument doc = new XmlDocument ();
-		doc.Load (Path.Combine (AppContext.BaseDirectory, "Resources", "AdsSettings.xml"));
+		doc.LoadXml (Resources.Load<TextAsset> ("AdsSettings").text);
 		XmlElement root = doc.DocumentElement;
 
 		productIds.Clear ();
@@ -66,6 +67,7 @@ public class ReadXML : MonoBehaviour
 		adtoAdDelay = float.Parse (Value (root, "AdToAdDelay"), CultureInfo.InvariantCulture);
 		levelCompleteAdDelay = float.Parse (Value (root, "LevelCompleteAdDelay"), CultureInfo.InvariantCulture);
 		isUnityVideoOnTop = Value (root, "IsUnityVideoOnTop") == "true";
+		installCountUrl = Value (root, "InstallCountUrl");
 
 		// The first more-game not yet installed through the popup is the one offered.
 		moreGamesPopupBundleIdsValues.Clear ();
