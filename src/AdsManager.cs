@@ -313,7 +313,7 @@ public class AdsManager : ReadXML
 			// DOWNLOADED_GAMES holds installed packages separated by '#'.
 			PlayerPrefs.SetString (DOWNLOADED_GAMES, PlayerPrefs.GetString (DOWNLOADED_GAMES) + "#" + currentPackageMoreGame);
 		}
-		AddCoins (moreGamesPopupBundleIdsValues [currentPackageMoreGame]);
+		PlayerPrefs.SetInt (GlobalVariables.g_sTotalPointsScored, PlayerPrefs.GetInt (GlobalVariables.g_sTotalPointsScored) + moreGamesPopupBundleIdsValues [currentPackageMoreGame]);
 		if (moreGamesPopupBundleIdsValues [currentPackageMoreGame] > 0) {
 			ShowToast ("Thank you for installing, You have earned " + moreGamesPopupBundleIdsValues [currentPackageMoreGame] + " coins");
 		}
@@ -338,7 +338,7 @@ public class AdsManager : ReadXML
 		currentRewardType = type;
 
 		if (isUnityVideoOnTop) {
-			if ((type != RewardType.None && !UnityVideoHandler.Instance.ShowRewardedAd ()) || !UnityVideoHandler.Instance.ShowSkippableAd ()) {
+			if (type != RewardType.None ? !UnityVideoHandler.Instance.ShowRewardedAd () : !UnityVideoHandler.Instance.ShowSkippableAd ()) {
 				// Admob is requested only when the Vungle attempt also returns false.
 				if (!VungleAdsHandler.Instance.ShowRewardAd ()) {
 					AdmobHandler.Instance.RequestRewardBasedVideo ();
