@@ -75,11 +75,12 @@ public class AdsTests : GameTest, IDisposable
 	{
 		Start();
 		Ads.SetStatus(ReachedPage.Menu);
+		Ads.SetStatus(ReachedPage.Menu);
 		Ads.SetStatusWithDelay(ReachedPage.InGame, 2.5f, 1);
 		Wait(2.6f);
 		Ads.SetStatusWithDelay(ReachedPage.LevelComplete, Ads.levelCompleteAdDelay, 1);
 		Wait(1.1f);
-		Assert.Equal(new[] { "[sign-in]", "[analytics] firebase Menu", "[ad] admob interstitial requested", "[analytics] firebase InGame 1", "[ad] admob interstitial shown", "[analytics] firebase LevelComplete 1" },
+		Assert.Equal(new[] { "[sign-in]", "[analytics] firebase Menu", "[analytics] firebase Menu", "[ad] admob interstitial requested", "[analytics] firebase InGame 1", "[ad] admob interstitial shown", "[analytics] firebase LevelComplete 1" },
 			output.Where(l => l.StartsWith("[ad]") || l.StartsWith("[sign-in]") || l.StartsWith("[analytics] firebase")));
 	}
 
@@ -117,6 +118,19 @@ public class AdsTests : GameTest, IDisposable
 		Ads.ShowRewardedVideo(RewardType.Coins);
 		Assert.Equal(new[] { "[ad] unity video shown", "[ad] unity video completed" }, output.Where(l => l.StartsWith("[ad]")));
 		Assert.Contains("[toast] 500 Coins Added Successfully", output);
+		Assert.Equal(500, Points);
+	}
+
+	[Fact]
+	public void AdmobFirstAndTheFallbackWhenNoVideoLoads()
+	{
+		Settings("<IsUnityVideoOnTop>true<", "<IsUnityVideoOnTop>false<");
+		Start();
+		Ads.ShowRewardedVideo(RewardType.Coins);
+		EngineHost.Reachability = NetworkReachability.NotReachable;
+		Ads.ShowRewardedVideo(RewardType.Coins);
+		Assert.Equal(new[] { "[ad] admob video requested", "[ad] admob video shown", "[ad] admob video completed",
+			"[ad] admob video requested", "[ad] admob video not loaded", "[ad] unity video not available", "[ad] vungle video not available" }, output.Where(l => l.StartsWith("[ad]")));
 		Assert.Equal(500, Points);
 	}
 
