@@ -171,7 +171,7 @@ public static class Program
 			go.SendMessage(method);
 			return;
 		}
-		MethodInfo m = go.GetComponents<MonoBehaviour>().Select(c => c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)).FirstOrDefault(mi => mi != null && mi.GetParameters().Length == 1);
+		MethodInfo m = go.GetComponents<MonoBehaviour>().SelectMany(c => c.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)).FirstOrDefault(mi => mi.Name == method && mi.GetParameters().Length == 1);
 		Type t = m == null ? typeof(string) : m.GetParameters()[0].ParameterType;
 		go.SendMessage(method, t.IsEnum ? Enum.Parse(t, arg) : Convert.ChangeType(arg, t, CultureInfo.InvariantCulture));
 	}
