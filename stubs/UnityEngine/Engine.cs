@@ -622,6 +622,8 @@ namespace UnityEngine
 				RunInvokes();
 				RunCoroutines(false);
 				Broadcast("LateUpdate");
+				// OnGUI runs once per GUI event: a Layout and a Repaint event every frame.
+				Broadcast("OnGUI");
 				Broadcast("OnGUI");
 				RunCoroutines(true);
 				ProcessDestroyQueue();
