@@ -76,6 +76,10 @@ public static class Program
 				Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null);
 				EngineHost.Step();
 				return true;
+			case "tilt":
+				EngineHost.Acceleration = new Vector3(Num(w[1]), 0f, 0f);
+				EngineHost.Step();
+				return true;
 			case "pause":
 			case "resume":
 				EngineHost.ApplicationPause(w[0] == "pause");
