@@ -1,4 +1,4 @@
 using UnityEngine;using System.Collections;public class Loading:MonoBehaviour{private GUITexture loadTexture;static public string levelName=string.Empty;public Texture2D wheelTexture;private Rect wheelPosition;private Vector2 wheelCenter;private float min,angle=10.0f;private Vector2 deltaPivot=Vector2.zero;void Start(){wheelPosition=new Rect(Screen.width/2-Screen.width/16,Screen.height/2.5f,Screen.width/8f,Screen.width/8f);wheelCenter=new Vector2 (wheelPosition.x+wheelPosition.width*0.5f,Screen.height-wheelPosition.y-wheelPosition.height*0.5f);}void Update(){angle+=100*Time.deltaTime;float progress=Application.GetStreamProgressForLevel(levelName);if(min<=progress){min++;}if(Application.GetStreamProgressForLevel(levelName)==1f){StartCoroutine(wait());}}void OnGUI(){Matrix4x4 oldGUIMatrix=GUI.matrix;GUIUtility.RotateAroundPivot(angle,wheelPosition.center);GUI.DrawTexture(wheelPosition,wheelTexture);GUI.matrix=oldGUIMatrix;}IEnumerator wait(){yield return new WaitForSeconds(1f);
 // Reached only after the one-second wait that Update starts once stream progress for levelName
-// equals 1, so the level is fully available before it opens.
-Application.LoadLevel(levelName);}}
+// equals 1, so the level is fully available before it opens. The request is then taken.
+Application.LoadLevel(levelName);levelName=string.Empty;}}
