@@ -1,0 +1,70 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class HorseMenuTests : GameTest
+{
+	static float CardX(int horse)
+	{
+		return Find("Horse" + horse + "GUI").GetComponent<GUITexture>().GetScreenRect().x;
+	}
+
+	// Past the loading page's reload of the menu and the 3 s run-in of horse 1, on horse selection.
+	void OpenHorseSelection()
+	{
+		Boot("HorseMenu");
+		Wait(8f);
+		Tap("Menuplay");
+		Wait(3f);
+	}
+
+	[Fact]
+	public void PlayOnHorseSelectionStartsTheRunThroughLoadingScene()
+	{
+		OpenHorseSelection();
+		Tap("next");
+		Wait(3.2f);
+		Tap("next");
+		Wait(3.2f);
+		Tap("previous");
+		Wait(2f);
+		Assert.InRange(CardX(2), 0f, 1280f);
+		Tap("Selectionplay");
+		Wait(3f);
+		// Home from the run: the loading page acts on g_sSceneToBeLoaded, the request to Loading is taken.
+		Tap("pauseButton");
+		Tap("pauseHome");
+		Wait(3f);
+		Assert.Equal(new[] { "[scene] LoadingScene", "[scene] Game", "[scene] LoadingScene", "[scene] GoatSelectionScene" }, output.Where(l => l.StartsWith("[scene]")).Skip(3));
+	}
+
+	[Fact]
+	public void SwipeStripScrollsOnePartAndGlidesIntoPlace()
+	{
+		Boot("HorseMenu");
+		Wait(8f);
+		Assert.Equal(115f / 3f, Find("Part2").transform.position.x, 3);
+		Program.Swipe("left");
+		Wait(1f);
+		Assert.Equal(0f, Find("Part2").transform.position.x, 3);
+		Assert.Equal(-115f / 3f, Find("Part1").transform.position.x, 3);
+	}
+
+	[Fact]
+	public void HorseIndexStaysWithinOneToSixAndBrowsingLocksWhileHorsesRun()
+	{
+		OpenHorseSelection();
+		Tap("previous");
+		Tap("next");
+		Assert.Equal(1, HorseSelectionTween.horseIndex);
+		for (int i = 2; i <= 7; i++)
+		{
+			Wait(3.1f);
+			Tap("next");
+			Tap("next");
+			Assert.Equal(Mathf.Min(i, 6), HorseSelectionTween.horseIndex);
+		}
+		Wait(2f);
+		Assert.InRange(CardX(6), 0f, 1280f);
+	}
+}
