@@ -98,9 +98,14 @@ public static class Program
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
+	/// <summary>
+	/// A finger's tap, as on the device: a touch that begins and ends (the engine also sees it as
+	/// mouse button 0).
+	/// </summary>
 	public static void Tap(Vector2 pixel)
 	{
-		EngineHost.Tap(pixel);
+		EngineHost.Touch(TouchPhase.Began, pixel);
+		EngineHost.Touch(TouchPhase.Ended, pixel);
 		EngineHost.Step();
 		EngineHost.Step();
 	}
