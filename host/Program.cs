@@ -19,7 +19,14 @@ public static class Program
 			quit |= l == "[quit]";
 		};
 		Scenes.RegisterAll();
-		Scenes.Boot(args.Length > 0 ? args[0] : "LoadingScene");
+		string scene = args.Length > 0 ? args[0] : "LoadingScene";
+		// A round started here is a time trial of its theme, as the goat menu would start it.
+		if (scene == "Village_Theme" || scene == "Jungle_Theme")
+		{
+			GlobalVariables.mGamePlayMode = eGAMEPLAY_MODE.TIMETRAIL;
+			GlobalVariables.mGameTheme = scene == "Village_Theme" ? eGAME_THEME.VILLAGE : eGAME_THEME.JUNGLE;
+		}
+		Scenes.Boot(scene);
 		string line;
 		while (!quit && (line = Console.ReadLine()) != null)
 		{
