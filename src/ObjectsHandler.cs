@@ -17,6 +17,7 @@ public class ObjectsHandler : MonoBehaviour {
 	void LateUpdate(){
 			if(Application.loadedLevelName!="Jungle_Theme"){
 			   	DestroyCollidedObject();
+			   	createObjectAfterSomeDelay();
 			}
 	}
 
