@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The time-trial round: tasks, timer, level complete, time up, pause, retry and home.
+/// A time-trial round started as the goat menu starts it.
 /// </summary>
-public class RoundTests : GameTest
+public abstract class RoundTest : GameTest
 {
 	/// <summary>
 	/// A round as the goat menu starts it (goat 2, time trial, the theme), on the scene the loading
@@ -27,7 +27,13 @@ public class RoundTests : GameTest
 	{
 		return Find(name).GetComponent<GUIText>().text;
 	}
+}
 
+/// <summary>
+/// The time-trial round: tasks, timer, level complete, time up, pause, retry and home.
+/// </summary>
+public class RoundTests : RoundTest
+{
 	[Fact]
 	public void RoundWonAddsScoreAndTimeBonusAndGoesToTheNextTask()
 	{

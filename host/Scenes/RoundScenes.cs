@@ -190,8 +190,8 @@ public static partial class Scenes
 		return root;
 	}
 
-	// The ground, the task props in a row ahead of the goat (the theme's first task first), a human, an
-	// enemy goat, an AI car on its path and the scene effects.
+	// The ground, the task props in a row ahead of the goat (the theme's first task first), a human to
+	// its left, an enemy goat to its right, an AI car on its path and the scene effects.
 	static void World(bool jungle)
 	{
 		GameObject ground = Obj("Ground", new Vector3(0f, -0.5f, 0f));
@@ -212,7 +212,7 @@ public static partial class Scenes
 			Set(objects, prefabs[i], prefab);
 		}
 
-		GameObject man = Obj("Villager", new Vector3(0f, 1f, 32f)), blood = Obj("BloodParticle");
+		GameObject man = Obj("Villager", new Vector3(-5f, 1f, 0f)), blood = Obj("BloodParticle");
 		man.tag = "Character";
 		man.AddComponent<CapsuleCollider>();
 		man.AddComponent<Animator>();
@@ -223,7 +223,7 @@ public static partial class Scenes
 		man.AddComponent<RagdollController>();
 		man.AddComponent<CharacterAnimator>();
 
-		GameObject enemy = Obj("EnemyGoat", new Vector3(0f, 0.5f, 38f));
+		GameObject enemy = Obj("EnemyGoat", new Vector3(5f, 0.5f, 0f));
 		enemy.tag = "EnemyGoat";
 		Obj("Spine", enemy.transform.position, enemy).AddComponent<Rigidbody>();
 		Animation animation = enemy.AddComponent<Animation>();
