@@ -65,8 +65,10 @@ public static partial class Scenes
 
 		GameObject pause = Obj("PausePage"), close = Button("pause_Close", 0.75f, 0.72f, 0.06f, 0.1f, pause);
 		close.AddComponent<ButtonScalingAnimation>();
-		Set(Add<PausePageHandler>(pause, Page(pause, "mg_BG", "PauseBG", "mg_Title", "PauseTitle", "mg_TitleStrip", "PauseStrip",
-			"mg_TitleGamePaused", "GamePaused", "mg_Retry", "pause_Retry", "mg_Home", "pause_Home", "mg_Sound", "PauseSound", "mg_MG", "PauseMoreGames")), "mg_Close", close);
+		object[] paused = Page(pause, "mg_BG", "PauseBG", "mg_Title", "PauseTitle", "mg_TitleStrip", "PauseStrip",
+			"mg_TitleGamePaused", "GamePaused", "mg_Retry", "pause_Retry", "mg_Home", "pause_Home", "mg_Sound", "PauseSound", "mg_MG", "PauseMoreGames");
+		Set(Add<PausePageHandler>(pause, paused), "mg_Close", close);
+		Add<mute>((GameObject)paused[13], "Mute", Tex("SoundOff"), "Unmute", Tex("SoundOn"));
 		GameObject complete = Obj("LevelComplete");
 		Add<LevelCompleteHandler>(complete, Page(complete, "lc_BG", "LC_BG", "lc_Title", "LC_Title", "lc_TitleStrip", "LC_Strip", "lc_WatchVideo500", "LC_Video",
 			"lc_ScoreStrip", "LC_ScoreStrip", "lc_Next", "LC_Next", "lc_Home", "LC_Home", "lc_Share", "LC_Share", "lc_MoreGame", "LC_MoreGames",
