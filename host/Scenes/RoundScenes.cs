@@ -21,7 +21,7 @@ public static partial class Scenes
 		// First, so that its Awake hides the pages before their own Awake and OnEnable run.
 		GameObject game = Obj("GameplayManager");
 		Add<AchievementsHandler>(game, "mTargets", new[] { 100, 500, 50, 5, 10, 5, 10, 5, 5, 10 });
-		int[] on = { 1, 1, 1, 1 }, off = { 0, 0, 0, 0 }, to2 = { 0, 1, 1, 1 }, to3 = { 0, 0, 1, 1 }, to4 = { 0, 0, 0, 1 };
+		int[] on = { 1, 1, 1, 1 }, to2 = { 0, 1, 1, 1 }, to3 = { 0, 0, 1, 1 }, to4 = { 0, 0, 0, 1 };
 		TaskHandler tasks = Add<TaskHandler>(game, "mTime", new[] { 60f, 90f, 120f, 150f }, "mFrist", jungle ? to4 : on,
 			"mSecond", jungle ? to3 : to2, "mThird", jungle ? to2 : to3, "mFourth", jungle ? on : to4);
 		GameObject sound = Obj("SoundHandler");
