@@ -19,7 +19,14 @@ public static class Program
 			quit |= l == "[quit]";
 		};
 		Scenes.RegisterAll();
-		Scenes.Boot(args.Length > 0 ? args[0] : "LoadingScene");
+		string scene = args.Length > 0 ? args[0] : "LoadingScene";
+		// A round started here is a time trial of its theme, as the goat menu would start it.
+		if (scene == "Village_Theme" || scene == "Jungle_Theme")
+		{
+			GlobalVariables.mGamePlayMode = eGAMEPLAY_MODE.TIMETRAIL;
+			GlobalVariables.mGameTheme = scene == "Village_Theme" ? eGAME_THEME.VILLAGE : eGAME_THEME.JUNGLE;
+		}
+		Scenes.Boot(scene);
 		string line;
 		while (!quit && (line = Console.ReadLine()) != null)
 		{
@@ -102,9 +109,14 @@ public static class Program
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
+	/// <summary>
+	/// A finger's tap, as on the device: a touch that begins and ends (the engine also sees it as
+	/// mouse button 0).
+	/// </summary>
 	public static void Tap(Vector2 pixel)
 	{
-		EngineHost.Tap(pixel);
+		EngineHost.Touch(TouchPhase.Began, pixel);
+		EngineHost.Touch(TouchPhase.Ended, pixel);
 		EngineHost.Step();
 		EngineHost.Step();
 	}
