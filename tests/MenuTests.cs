@@ -12,6 +12,19 @@ public class MenuTests : GameTest
 		return Find(name).GetComponent<GUIText>().text;
 	}
 
+	void TapWait(string name, float seconds)
+	{
+		Tap(name);
+		Wait(seconds);
+	}
+
+	// A tap on the goat in the middle of goat selection.
+	void TapGoat()
+	{
+		Program.Tap(new Vector2(740f, 200f));
+		Wait(2);
+	}
+
 	// A new start of the program on the same saved values.
 	void Restart()
 	{
@@ -35,5 +48,63 @@ public class MenuTests : GameTest
 		Restart();
 		Wait(12);
 		Assert.Equal("700", Text("MenuPoints"));
+	}
+
+	[Fact]
+	public void PlayThroughThemeModeAndGoatStartsTheTimeTrial()
+	{
+		Boot();
+		Wait(12);
+		PlayerPrefs.SetInt("EnabledGoat", 3);
+		TapWait("PlayButton", 3);
+		TapWait("VillageThemeButton", 3);
+		TapWait("TimeTrialButton", 4);
+		TapWait("NextButton", 3);
+		Assert.Equal("GoatName2", Find("GoatName").GetComponent<GUITexture>().texture.name);
+		TapWait("NextButton", 3);
+		TapGoat();
+		Assert.Contains("[scene] LoadingScene", output);
+		Assert.Equal("Village_Theme", Application.loadedLevelName);
+		Assert.Equal(3, GlobalVariables.g_iCurrentGoatSelected);
+	}
+
+	[Fact]
+	public void PagesRouteBackAndRefuseLockedChoices()
+	{
+		Boot();
+		Wait(12);
+		TapWait("PlayButton", 3);
+		TapWait("RightArrow", 1);
+		TapWait("CityThemeButton", 3);
+		Assert.Null(Find("TimeTrialButton"));
+		TapWait("ThemeSelectionBackButton", 4);
+		Assert.Equal(0.25f, Find("PlayButton").transform.position.y, 3);
+
+		TapWait("PlayButton", 3);
+		TapWait("AllThemesClose", 1);
+		PlayerPrefs.SetInt("EnabledTheme", 2);
+		TapWait("CityThemeButton", 3);
+		TapWait("ModeCloseButton", 3);
+		Assert.NotNull(Find("CityThemeButton"));
+		TapWait("LeftArrow", 1);
+		TapWait("JungleThemeButton", 3);
+		TapWait("FreeRoamButton", 4);
+		TapWait("NextButton", 3);
+		TapGoat();
+		Assert.Equal("GoatSelectionScene", Application.loadedLevelName);
+		TapWait("GoatSelectionBackBtn", 3);
+		Assert.Null(Find("PlayButton"));
+		TapWait("JungleThemeButton", 3);
+		TapWait("FreeRoamButton", 4);
+		TapGoat();
+		Assert.Equal("GameJungle", Application.loadedLevelName);
+
+		// A retry from the round, as the round does it, once its loading page has closed.
+		Wait(8);
+		GoatMenuHandler.isRetryPress = true;
+		Boot("GoatSelectionScene");
+		Wait(12);
+		Assert.NotNull(Find("GoatSelectionBackBtn"));
+		Assert.Null(Find("PlayButton"));
 	}
 }
