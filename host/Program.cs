@@ -178,7 +178,7 @@ public static class Program
 
 	/// <summary>
 	/// What the screen would show: the scene, the visible GUITextures with their rects and the
-	/// GUITexts with their text.
+	/// GUITexts and UI texts with their text.
 	/// </summary>
 	public static void Look()
 	{
@@ -189,6 +189,8 @@ public static class Program
 			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} [{1:0},{2:0} {3:0}x{4:0}]{5}", g.name, r.x, r.y, r.width, r.height, g.texture ? " " + g.texture.name : ""));
 		}
 		foreach (GUIText t in UnityEngine.Object.FindObjectsOfType<GUIText>().Where(t => t.enabled && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))
+			Console.WriteLine("  " + t.name + ": " + t.text);
+		foreach (UnityEngine.UI.Text t in UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(t => t.enabled && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))
 			Console.WriteLine("  " + t.name + ": " + t.text);
 	}
 }
