@@ -107,4 +107,56 @@ public class MenuTests : GameTest
 		Assert.NotNull(Find("GoatSelectionBackBtn"));
 		Assert.Null(Find("PlayButton"));
 	}
+
+	[Fact]
+	public void SoundSwitchIsKeptAcrossARestart()
+	{
+		Boot();
+		Wait(12);
+		TapWait("SettingsButton", 3);
+		TapWait("SoundButton", 1);
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.Equal("SoundOff", Find("SoundButton").GetComponent<GUITexture>().texture.name);
+		TapWait("SettingsCloseButton", 4);
+		Assert.Equal(0.25f, Find("PlayButton").transform.position.y, 3);
+
+		Restart();
+		Wait(12);
+		Assert.Equal(0f, AudioListener.volume);
+		TapWait("SettingsButton", 3);
+		Assert.Equal("SoundOff", Find("SoundButton").GetComponent<GUITexture>().texture.name);
+		TapWait("SoundButton", 1);
+		Assert.Equal(1f, AudioListener.volume);
+		Assert.Equal(0, PlayerPrefs.GetInt("ISSound"));
+	}
+
+	[Fact]
+	public void GiftPageOpensOverTheMenuAndCloses()
+	{
+		Boot();
+		Wait(12);
+		TapWait("GiftButton", 2);
+		TapWait("YoutubeButton", 0);
+		Assert.Contains("Youtube", output);
+		TapWait("GiftCloseButton", 3);
+		Assert.Null(Find("YoutubeButton"));
+		Assert.Equal(0.25f, Find("PlayButton").transform.position.y, 3);
+	}
+
+	[Fact]
+	public void StoreOpenedFromGoatSelectionShowsPricesAndReturnsThere()
+	{
+		Boot();
+		Wait(12);
+		PlayerPrefs.SetString(AdsManager.Instance.productIds[0].id, "$0.99");
+		TapWait("PlayButton", 3);
+		TapWait("VillageThemeButton", 3);
+		TapWait("TimeTrialButton", 4);
+		TapWait("GoatStoreButton", 3);
+		Assert.Equal("$0.99", Find("NoAdsPrice").GetComponent<UnityEngine.UI.Text>().text);
+		Assert.Equal("BUY", Find("AllGoatsPrice").GetComponent<UnityEngine.UI.Text>().text);
+		TapWait("StoreHomeButton", 4);
+		Assert.Null(Find("NoAdsButton"));
+		Assert.NotNull(Find("GoatSelectionBackBtn"));
+	}
 }
