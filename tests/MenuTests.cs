@@ -3,42 +3,61 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The goat menu: boot, the pages and their routes.
+/// The goat menu's tests start here: boot to the menu, go to goat selection, tap and wait.
 /// </summary>
-public class MenuTests : GameTest
+public abstract class MenuTest : GameTest
 {
-	static string Text(string name)
+	protected static string Text(string name)
 	{
 		return Find(name).GetComponent<GUIText>().text;
 	}
 
-	void TapWait(string name, float seconds)
+	protected void TapWait(string name, float seconds)
 	{
 		Tap(name);
 		Wait(seconds);
 	}
 
+	protected void ToMenu()
+	{
+		Boot();
+		Wait(12);
+	}
+
+	// Play, the village theme and time trial: goat selection with goat 1.
+	protected void ToGoatSelection()
+	{
+		TapWait("PlayButton", 3);
+		TapWait("VillageThemeButton", 3);
+		TapWait("TimeTrialButton", 4);
+	}
+
 	// A tap on the goat in the middle of goat selection.
-	void TapGoat()
+	protected void TapGoat()
 	{
 		Program.Tap(new Vector2(740f, 200f));
 		Wait(2);
 	}
 
 	// A new start of the program on the same saved values.
-	void Restart()
+	protected void Restart()
 	{
 		string prefs = EngineHost.PrefsPath;
 		EngineHost.Reset();
 		EngineHost.PrefsPath = prefs;
-		Boot();
+		ToMenu();
 	}
+}
 
+/// <summary>
+/// Boot, the path from Play to a round, the back routes and the side pages.
+/// </summary>
+public class MenuTests : MenuTest
+{
 	[Fact]
 	public void BootShowsTheMenuAndKeepsTheFirstRunValues()
 	{
-		Boot();
-		Wait(12);
+		ToMenu();
 		Assert.Equal("GoatSelectionScene", Application.loadedLevelName);
 		Assert.Equal(0.25f, Find("PlayButton").transform.position.y, 3);
 		Assert.Equal("50", Text("MenuPoints"));
@@ -46,19 +65,15 @@ public class MenuTests : GameTest
 
 		PlayerPrefs.SetInt("TotalPointsScored", 700);
 		Restart();
-		Wait(12);
 		Assert.Equal("700", Text("MenuPoints"));
 	}
 
 	[Fact]
 	public void PlayThroughThemeModeAndGoatStartsTheTimeTrial()
 	{
-		Boot();
-		Wait(12);
+		ToMenu();
 		PlayerPrefs.SetInt("EnabledGoat", 3);
-		TapWait("PlayButton", 3);
-		TapWait("VillageThemeButton", 3);
-		TapWait("TimeTrialButton", 4);
+		ToGoatSelection();
 		TapWait("NextButton", 3);
 		Assert.Equal("GoatName2", Find("GoatName").GetComponent<GUITexture>().texture.name);
 		TapWait("NextButton", 3);
@@ -71,8 +86,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void PagesRouteBackAndRefuseLockedChoices()
 	{
-		Boot();
-		Wait(12);
+		ToMenu();
 		TapWait("PlayButton", 3);
 		TapWait("RightArrow", 1);
 		TapWait("CityThemeButton", 3);
@@ -111,8 +125,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void SoundSwitchIsKeptAcrossARestart()
 	{
-		Boot();
-		Wait(12);
+		ToMenu();
 		TapWait("SettingsButton", 3);
 		TapWait("SoundButton", 1);
 		Assert.Equal(0f, AudioListener.volume);
@@ -121,7 +134,6 @@ public class MenuTests : GameTest
 		Assert.Equal(0.25f, Find("PlayButton").transform.position.y, 3);
 
 		Restart();
-		Wait(12);
 		Assert.Equal(0f, AudioListener.volume);
 		TapWait("SettingsButton", 3);
 		Assert.Equal("SoundOff", Find("SoundButton").GetComponent<GUITexture>().texture.name);
@@ -133,8 +145,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void GiftPageOpensOverTheMenuAndCloses()
 	{
-		Boot();
-		Wait(12);
+		ToMenu();
 		TapWait("GiftButton", 2);
 		TapWait("YoutubeButton", 0);
 		Assert.Contains("Youtube", output);
@@ -146,12 +157,9 @@ public class MenuTests : GameTest
 	[Fact]
 	public void StoreOpenedFromGoatSelectionShowsPricesAndReturnsThere()
 	{
-		Boot();
-		Wait(12);
+		ToMenu();
 		PlayerPrefs.SetString(AdsManager.Instance.productIds[0].id, "$0.99");
-		TapWait("PlayButton", 3);
-		TapWait("VillageThemeButton", 3);
-		TapWait("TimeTrialButton", 4);
+		ToGoatSelection();
 		TapWait("GoatStoreButton", 3);
 		Assert.Equal("$0.99", Find("NoAdsPrice").GetComponent<UnityEngine.UI.Text>().text);
 		Assert.Equal("BUY", Find("AllGoatsPrice").GetComponent<UnityEngine.UI.Text>().text);
