@@ -34,8 +34,8 @@ public class MenuButtonsHandler : MonoBehaviour
 	{
 		// AniamteButtons overwrites this again, resetting any value except exactly 6 to 0.1.
 		f_delay = 0.5f;
-		// Only the exact string "true" hides the button; a missing key reads as "false".
-		if(PlayerPrefs.GetString("NoAds","false").Equals("true"))
+		// Only the "success" that AdsManager.PurchasedNoAds saves hides the button; a missing key reads as "false".
+		if(PlayerPrefs.GetString("NoAdsRequired","false").Equals("success"))
 		{
 			mg_RemoveAds.SetActive(false);
 		}
