@@ -90,9 +90,7 @@ public class MenuGoatManager : MonoBehaviour {
 			}
 			return;
 		}
-		//restart counter
 		//change animation
-		mf_CompletedAniamtionCount = 0;
 		// Stops the walking sound before an idle clip plays.
 		SoundHandler.Instance.PlayGoatWalkSound(false);
 		//select random animation id

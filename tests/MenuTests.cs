@@ -167,4 +167,13 @@ public class MenuTests : MenuTest
 		Assert.Null(Find("NoAdsButton"));
 		Assert.NotNull(Find("GoatSelectionBackBtn"));
 	}
+
+	[Fact]
+	public void TheSelectedMenuGoatWalksAPathAfterItsIdleClips()
+	{
+		ToMenu();
+		Wait(8);
+		Assert.Contains("PATH", output);
+		Assert.NotEqual(new Vector3(0f, 0f, Find("Goat1").transform.position.z), Find("Goat1").transform.position);
+	}
 }
