@@ -38,13 +38,7 @@ public class hoMove : MonoBehaviour
 
 	void Update ()
 	{
-		if (!started || paused || waypoints == null || waypoints.Length == 0)
-			return;
-		Vector3 target = waypoints [next];
-		if (target != transform.position)
-			transform.LookAt (target);
-		transform.position = Vector3.MoveTowards (transform.position, target, speed * Time.deltaTime);
-		if (transform.position == target)
-			next = (next + 1) % waypoints.Length;
+		if (started && !paused)
+			next = iMove.MoveAlong (transform, waypoints, next, speed);
 	}
 }

@@ -10,13 +10,18 @@ public class iMove : MonoBehaviour
 
 	void Update ()
 	{
+		next = MoveAlong (transform, waypoints, next, speed);
+	}
+
+	// Moves t a frame's step toward waypoints[next], facing it; returns the waypoint to head for next.
+	internal static int MoveAlong (Transform t, Vector3[] waypoints, int next, float speed)
+	{
 		if (waypoints == null || waypoints.Length == 0)
-			return;
+			return next;
 		Vector3 target = waypoints [next];
-		if (target != transform.position)
-			transform.LookAt (target);
-		transform.position = Vector3.MoveTowards (transform.position, target, speed * Time.deltaTime);
-		if (transform.position == target)
-			next = (next + 1) % waypoints.Length;
+		if (target != t.position)
+			t.LookAt (target);
+		t.position = Vector3.MoveTowards (t.position, target, speed * Time.deltaTime);
+		return t.position == target ? (next + 1) % waypoints.Length : next;
 	}
 }
