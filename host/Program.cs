@@ -80,6 +80,11 @@ public static class Program
 				EngineHost.Step();
 				return true;
 			case "send":
+				if (w[2] == "PurchaseSuccess" || w[2] == "PurchasedNoAds")
+				{
+					Console.WriteLine("! only the app store answers a purchase");
+					return true;
+				}
 				Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null);
 				EngineHost.Step();
 				return true;
@@ -91,6 +96,14 @@ public static class Program
 			case "resume":
 				EngineHost.ApplicationPause(w[0] == "pause");
 				EngineHost.Step();
+				return true;
+			case "offline":
+			case "online":
+				EngineHost.Reachability = w[0] == "offline" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+				EngineHost.Step();
+				return true;
+			case "install":
+				CaltaVoLibHandler.InstalledPackages.Add(w[1]);
 				return true;
 			case "look":
 				Look();

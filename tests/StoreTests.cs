@@ -19,6 +19,9 @@ public class StoreTests : MenuTest
 		TapWait("RemoveAdsButton", 0.5f);
 		TapWait("StoreButton", 3);
 		TapProducts("NoAds", "AllGoats", "AllThemes", "GoatsAndThemes");
+		// Typed at the host, a purchase's answer is refused: only the app store gives it.
+		Program.Command("send AdsManager PurchaseSuccess com.example.goat.allgoats");
+		Program.Command("send AdsManager PurchasedNoAds");
 		Assert.Equal(5, output.FindAll(l => l.StartsWith("[purchase]") && l.EndsWith(": unpaid")).Count);
 		Assert.False(PlayerPrefs.HasKey("NoAdsRequired"));
 		Assert.Equal(1, PlayerPrefs.GetInt("EnabledGoat"));
