@@ -69,7 +69,7 @@ public class ThemeSelectionHandler : MonoBehaviour
 
 	private void OnEnable()
 	{
-		if (PlayerPrefs.GetInt(GlobalVariables.g_sEnabledTheme) == 2)
+		if (PlayerPrefs.GetInt(GlobalVariables.g_sEnabledTheme) == GlobalVariables.g_iTotalThemes)
 		{
 			mg_UnlockAll_Themes.SetActive(false);
 		}
@@ -84,12 +84,12 @@ public class ThemeSelectionHandler : MonoBehaviour
 
 	/// <summary>
 	/// Shows the unlock-all offer on every second opening: a saved count of 1 becomes 2, the offer
-	/// shows and the count is reset to 0. While the theme value is 2 this does nothing and the
+	/// shows and the count is reset to 0. While all themes are open this does nothing and the
 	/// count is not saved.
 	/// </summary>
 	private void RequestToBuyAllGoat(int _tSelectionIndex)
 	{
-		if (PlayerPrefs.GetInt(GlobalVariables.g_sEnabledTheme) != 2)
+		if (PlayerPrefs.GetInt(GlobalVariables.g_sEnabledTheme) != GlobalVariables.g_iTotalThemes)
 		{
 			PlayerPrefs.SetInt("tSelectionIndex", _tSelectionIndex);
 			if (_tSelectionIndex % 2 == 0)

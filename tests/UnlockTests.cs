@@ -114,5 +114,12 @@ public class UnlockTests : MenuTest
 		Assert.Null(Find("AllGoatsBuy"));
 		TapWait("NextButton", 3);
 		Assert.Equal("GoatName2", Find("GoatName").GetComponent<GUITexture>().texture.name);
+
+		// With every theme owned, the theme page offers none.
+		PlayerPrefs.SetInt("EnabledTheme", 3);
+		PlayerPrefs.SetInt("tSelectionIndex", 1);
+		TapWait("GoatSelectionBackBtn", 3);
+		Assert.Null(Find("AllThemesBuy"));
+		Assert.Null(Find("UnlockAllThemesButton"));
 	}
 }
