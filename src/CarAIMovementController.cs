@@ -34,7 +34,7 @@ public class CarAIMovementController : MonoBehaviour {
         }
         else
         {
-            // Under 10 units the car pauses, but only in GAMEPLAY state; 30 units keeps it moving.
+            // Under 10 units the car pauses, but only while the goat is controlled; 30 units keeps it moving.
             if (dis < 10f && !_isPause && GameplayManager.Instance.mGameContoller == eGAME_CONTROLLER.Goat)
             {
                 _isPause = true;

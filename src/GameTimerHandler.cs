@@ -33,7 +33,7 @@ public class GameTimerHandler : MonoBehaviour
 		StartCountDown();
 
 
-        // In single mode the label is hidden after its text is set. An inactive object gets no
+        // In free mode the label is hidden after its text is set. An inactive object gets no
         // Update, so the count never runs.
         if (GlobalVariables.mGamePlayMode == eGAMEPLAY_MODE.FREEMODE)
            gameObject.SetActive(false);
@@ -56,6 +56,7 @@ public class GameTimerHandler : MonoBehaviour
 			mf_LevelCompleteTimer -= Time.deltaTime;
 			if (mf_LevelCompleteTimer <= 0)
 			{
+				mf_LevelCompleteTimer = 0;
 				// Switching state first means the next Update skips this block, so OnTimeUp is
 				// called once.
 				GameplayManager.Instance.mGameState = eGAME_STATE.GameOverState;
@@ -87,8 +88,7 @@ public class GameTimerHandler : MonoBehaviour
                 }
             }
 
-			// Shares the remaining time with GameplayManager each frame; it can be slightly
-			// negative on the final frame.
+			// Shares the remaining time with GameplayManager each frame; it is 0 on the final frame.
 			GameplayManager.Instance.levelCompleteTimer = mf_LevelCompleteTimer;
 			
 			

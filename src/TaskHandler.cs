@@ -110,6 +110,7 @@ public class TaskHandler : MonoBehaviour {
 
 	/// <summary>
 	/// The Jungle_Theme level keeps its own saved task index. Every other level shares "taskIndex".
+	/// Past the last task the list starts over.
 	/// </summary>
 	void GetCurrentTaskIndex(){
 		if(Application.loadedLevelName != "Jungle_Theme"){
@@ -119,6 +120,7 @@ public class TaskHandler : MonoBehaviour {
 		   currentTaskIndex = PlayerPrefs.GetInt("taskIndex_Jungle");
 		   print("GetCurrentTaskIndex" + PlayerPrefs.GetInt("taskIndex_Jungle"));
 		}
+		currentTaskIndex %= mTime.Length;
 		    SetToTask (currentTaskIndex);
 	}
 

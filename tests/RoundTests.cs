@@ -68,7 +68,8 @@ public class RoundTests : RoundTest
 
 		Assert.NotNull(Find("TimeOut"));
 		Assert.Equal("0", Text("TU_ScoreDisplay"));
-		Assert.Equal(1000 + int.Parse(Text("TU_TotalDisplay")), PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored));
+		Assert.Equal("0", Text("TU_BonusDisplay"));
+		Assert.Equal(1000, PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored));
 		Assert.Equal(0, PlayerPrefs.GetInt("taskIndex_Jungle"));
 		Tap("TU_Home");
 		Wait(0.5f);
@@ -113,7 +114,7 @@ public class RoundTests : RoundTest
 	}
 
 	[Fact]
-	public void TimeBonusIsFivePointsASecondLeftOnCompleteAndFiftyOnTimeUp()
+	public void TimeBonusIsFivePointsASecondLeftOnComplete()
 	{
 		PlayerPrefs.SetInt(GlobalVariables.g_sTotalPointsScored, 1000);
 		StartRound();
@@ -124,16 +125,20 @@ public class RoundTests : RoundTest
 		Assert.Equal("62", Text("LC_BonusDisplay"));
 		Assert.Equal("82", Text("LC_TotalDisplay"));
 		Assert.Equal(1082, PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored));
+	}
 
+	[Fact]
+	public void AfterTheLastTaskTheNextRoundStartsOverFromTheFirst()
+	{
+		PlayerPrefs.SetInt("taskIndex", 3);
 		StartRound();
-		GameTimerHandler.Instance.mf_LevelCompleteTimer = 0f;
-		EngineHost.Step();
-		GameplayManager.Instance.levelCompleteTimer = 12.4f;
-		PlayerPrefs.SetInt(GlobalVariables.g_sCurrentScore, 300);
+		Assert.Equal("02:30", Text("Timer"));
+		foreach (eOBJECT_TYPE target in new[] { eOBJECT_TYPE.FRUIT_SHOP, eOBJECT_TYPE.CART, eOBJECT_TYPE.BANANA_TREE, eOBJECT_TYPE.SUNFLOWER })
+			GameplayManager.Instance.onObjectCollided(target, Vector3.zero);
 		Wait(2);
-		Assert.Equal("620", Text("TU_BonusDisplay"));
-		Assert.Equal("920", Text("TU_TotalDisplay"));
-		Assert.Equal(2002, PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored));
+		Assert.Equal(4, PlayerPrefs.GetInt("taskIndex"));
+		StartRound();
+		Assert.Equal("01:00", Text("Timer"));
 	}
 
 	[Fact]
