@@ -944,6 +944,7 @@ public class HorseSelectionTween : MonoBehaviour
 			if (Selectionplay.GetScreenRect().Contains(position))
 			{
 				Loading.levelName = "Game";
+				GlobalVariables.g_iCurrentGoatSelected = horseIndex;
 				Application.LoadLevel("LoadingScene");
 			}
 

@@ -19,7 +19,7 @@ public class HorseMenuTests : GameTest
 	}
 
 	[Fact]
-	public void PlayOnHorseSelectionStartsTheRunThroughLoadingScene()
+	public void PlayOnHorseSelectionRunsTheHorseOnShowThroughLoadingScene()
 	{
 		OpenHorseSelection();
 		Tap("next");
@@ -27,10 +27,14 @@ public class HorseMenuTests : GameTest
 		Tap("next");
 		Wait(3.2f);
 		Tap("previous");
-		Wait(2f);
+		Wait(3.2f);
 		Assert.InRange(CardX(2), 0f, 1280f);
+		Tap("next");
+		Wait(3.2f);
 		Tap("Selectionplay");
 		Wait(3f);
+		// LoopTrackCs prints the number of the rider it loads.
+		Assert.Contains("3", output.SkipWhile(l => l != "[scene] Game"));
 		// Home from the run: the loading page acts on g_sSceneToBeLoaded, the request to Loading is taken.
 		Tap("pauseButton");
 		Tap("pauseHome");

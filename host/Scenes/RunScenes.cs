@@ -1,5 +1,6 @@
 // Game and GameJungle: the endless run of free roam, one builder for both themes, and the rider
-// prefabs EndlessHorse1 to EndlessHorse5 that LoopTrackCs loads from Resources.
+// prefabs EndlessHorse1 to EndlessHorse6, one for each horse of the horse menu, that LoopTrackCs
+// loads from Resources.
 using UnityEngine;
 
 public static partial class Scenes
@@ -23,7 +24,7 @@ public static partial class Scenes
 
 	static void Run(string theme)
 	{
-		for (int n = 1; n <= 5; n++)
+		for (int n = 1; n <= 6; n++)
 			if (Resources.Load("EndlessHorse" + n) == null)
 				EngineHost.RegisterResource("EndlessHorse" + n, Rider("EndlessHorse" + n));
 		Camera cam = MainCamera(new Vector3(8f, 5.5f, StartZ - 1.5f));
