@@ -383,7 +383,11 @@ public class PlyerMStright : MonoBehaviour
 
 	private void Roll()
 	{
-
+		if (isGround&&jumpToRun&&!StopRun)
+		{
+			anim.SetBool("Roll", true);
+			StartCoroutine(SlideDown(0.9f));
+		}
 	}
 
 

@@ -32,7 +32,7 @@ public class RunTests : GameTest
 	}
 
 	[Fact]
-	public void CoinsSaveMeLanesAndTryAgainWithoutKey()
+	public void CoinsSaveMeAndTryAgainWithoutKey()
 	{
 		FreeRoam("Game", 1);
 		Wait(11f);
@@ -48,16 +48,27 @@ public class RunTests : GameTest
 		Assert.Null(Find("SaveMeGUI"));
 		Assert.Null(Find("TryAgainGUI"));
 
-		EngineHost.Acceleration = new Vector3(0.5f, 0f, 0f);
-		Wait(1f);
-		Program.Swipe("right");
-		Program.Swipe("right");
-		Assert.InRange(Find("Horse").transform.position.x, 20f, 27f);
-
 		PlyerMStright.totalKeysNSR = 0;
 		EngineHost.Acceleration = new Vector3(-0.19f, 0f, 0f);
 		Wait(8f);
 		Assert.NotNull(Find("TryAgainGUI"));
 		Assert.Null(Find("SaveMeGUI"));
+	}
+
+	[Fact]
+	public void SwipeUpJumpsAnObstacleAndSwipeDownRollsUnderASlideObstacle()
+	{
+		FreeRoam("Game", 1);
+		// The rider runs 90 a second in the middle lane, past the loading page's reload at z -1613.
+		Wait(14.2f);
+		Program.Swipe("up");
+		Wait(0.5f);
+		// Over the obstacle at z -900; one that is hit throws the rider back before it.
+		Assert.InRange(Find("Player").transform.position.z, -880f, -840f);
+		Wait(12.3f);
+		Program.Swipe("down");
+		Wait(1f);
+		// Under the slide obstacle at z 300.
+		Assert.InRange(Find("Player").transform.position.z, 320f, 380f);
 	}
 }

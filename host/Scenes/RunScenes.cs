@@ -116,13 +116,21 @@ public static partial class Scenes
 	static GameObject Rider(string name)
 	{
 		GameObject rider = Obj(name);
-		rider.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
+		Rigidbody rb = rider.AddComponent<Rigidbody>();
+		rb.constraints = RigidbodyConstraints.FreezeRotation;
+		// The Jump clip's push (EndlessAnim.ADDFORCE) lifts this mass about 10 units against the run's
+		// gravity: over an obstacle, landing in about 0.6 s.
+		rb.mass = 25f;
 		rider.AddComponent<AudioSource>();
 		GameObject horse = Obj("Horse", rider);
 		CapsuleCollider body = horse.AddComponent<CapsuleCollider>();
 		body.radius = 1.5f;
 		body.height = 3f;
 		Animator anim = horse.AddComponent<Animator>();
+		// The Jump clip's events: the push at its start and the end of the jump, as the jump
+		// sound's 0.9 s delay times it.
+		EngineHost.AnimationEvent(anim, "Jump", 0f, "ADDFORCE");
+		EngineHost.AnimationEvent(anim, "Jump", 0.9f, "JumpFalse");
 		Obj("AJ", new Vector3(0f, 2f, 0f), horse);
 		Add<runAndJumpSound>(rider);
 		Add<PlyerMStright>(rider, "myplayer", horse, "anim", anim);

@@ -11,6 +11,8 @@ namespace UnityEngine
 		internal sealed class InvokeEntry
 		{
 			internal MonoBehaviour owner;
+			// An animation event: the method is sent as a message to the animator's object.
+			internal Animator animator;
 			internal string method;
 			internal float time;
 			internal float repeat;
@@ -488,7 +490,7 @@ namespace UnityEngine
 			bodies.RemoveAll(o => o.m_Destroyed);
 			cameras.RemoveAll(o => o.m_Destroyed);
 			coroutines.RemoveAll(c => c.m_Done);
-			invokes.RemoveAll(e => e.cancelled || !Object.Alive(e.owner));
+			invokes.RemoveAll(e => e.cancelled || !Object.Alive(e.animator ?? (Component)e.owner));
 		}
 
 		static void ProcessDestroyQueue()
@@ -548,7 +550,7 @@ namespace UnityEngine
 				{
 					continue;
 				}
-				if (!Object.Alive(e.owner))
+				if (!Object.Alive(e.animator ?? (Component)e.owner))
 				{
 					e.cancelled = true;
 					continue;
@@ -560,6 +562,11 @@ namespace UnityEngine
 				else
 				{
 					e.cancelled = true;
+				}
+				if (e.animator != null)
+				{
+					e.animator.gameObject.SendMessage(e.method);
+					continue;
 				}
 				Method m = Methods(e.owner.GetType(), e.method)[0];
 				if (m == null)

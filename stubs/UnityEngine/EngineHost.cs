@@ -1,5 +1,6 @@
 // Part of the engine stand-in: the host's side of the engine (scenes, prefabs, frames, input, output, settings); not Unity API.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -38,6 +39,13 @@ namespace UnityEngine
 				MakePrefab((GameObject)asset);
 			}
 			Engine.resources[path] = asset;
+		}
+
+		// An animation event of the state that the bool parameter turns on: the function is sent to the
+		// animator's object that many seconds after.
+		public static void AnimationEvent(Animator animator, string parameter, float time, string function)
+		{
+			animator.m_Events.Add(new KeyValuePair<string, KeyValuePair<float, string>>(parameter, new KeyValuePair<float, string>(time, function)));
 		}
 
 		// Takes go and its children out of the scene: not updated, not found, not destroyed on load.

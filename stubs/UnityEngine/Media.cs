@@ -1,4 +1,4 @@
-// Part of the engine stand-in: Unity's audio, animation, animator and particle components (they keep state; nothing sounds or moves).
+// Part of the engine stand-in: Unity's audio, animation, animator and particle components (they keep state; nothing sounds or moves; an animator sends the animation events the scene gives it).
 using System;
 using System.Collections.Generic;
 
@@ -308,6 +308,9 @@ namespace UnityEngine
 
 		public float speed { get; set; } = 1f;
 		internal string m_State;
+		// The animation events the scene gives a state, by its bool parameter: the function sent to
+		// this object and its time into the clip (EngineHost.AnimationEvent).
+		internal List<KeyValuePair<string, KeyValuePair<float, string>>> m_Events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
 
 		T Get<T>(string name)
 		{
@@ -317,6 +320,16 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value)
 		{
+			if (value && !GetBool(name))
+			{
+				foreach (KeyValuePair<string, KeyValuePair<float, string>> e in m_Events)
+				{
+					if (e.Key == name)
+					{
+						Engine.invokes.Add(new Engine.InvokeEntry { animator = this, method = e.Value.Value, time = Time.time + e.Value.Key, repeat = -1f });
+					}
+				}
+			}
 			m_Params[name] = value;
 		}
 
