@@ -1,4 +1,4 @@
-// Stand-in for the Prime31, UnionAssets.FLE and Firebase.Analytics plugins: the scripts only import their namespaces, so each is empty.
+// Stand-in for the Prime31, UnionAssets.FLE and Firebase.Analytics plugins and Unity's UnityEngine.SocialPlatforms: the scripts only import their namespaces, so each is empty.
 namespace Prime31
 {
 }
@@ -8,5 +8,9 @@ namespace UnionAssets.FLE
 }
 
 namespace Firebase.Analytics
+{
+}
+
+namespace UnityEngine.SocialPlatforms
 {
 }

@@ -103,15 +103,9 @@ namespace UnityEngine
 		internal static int s_Width = 1280;
 		internal static int s_Height = 720;
 
-		// Settable by the host; the engine's own setter is SetResolution.
+		// Settable by the host.
 		public static int width { get { return s_Width; } set { s_Width = value; } }
 		public static int height { get { return s_Height; } set { s_Height = value; } }
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			s_Width = width;
-			s_Height = height;
-		}
 	}
 
 	// Values live in memory and are written through to the file the host names (EngineHost.PrefsPath),
@@ -210,17 +204,6 @@ namespace UnityEngine
 			return s_Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
 
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return s_Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
-
 		public static string GetString(string key)
 		{
 			return GetString(key, string.Empty);
@@ -243,34 +226,15 @@ namespace UnityEngine
 			Write();
 		}
 
-		public static void SetFloat(string key, float value)
-		{
-			s_Values[key] = value;
-			Write();
-		}
-
 		public static void SetString(string key, string value)
 		{
 			s_Values[key] = value ?? string.Empty;
 			Write();
 		}
 
-		public static void DeleteKey(string key)
-		{
-			if (s_Values.Remove(key))
-			{
-				Write();
-			}
-		}
-
 		public static void DeleteAll()
 		{
 			s_Values.Clear();
-			Write();
-		}
-
-		public static void Save()
-		{
 			Write();
 		}
 	}
@@ -294,7 +258,6 @@ namespace UnityEngine
 		}
 
 		public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
-		public byte[] bytes { get { return m_Bytes; } }
 
 		public override string ToString()
 		{

@@ -15,7 +15,6 @@ namespace UnityEngine
 			internal Animator animator;
 			internal string method;
 			internal float time;
-			internal float repeat;
 			internal bool cancelled;
 		}
 
@@ -555,14 +554,7 @@ namespace UnityEngine
 					e.cancelled = true;
 					continue;
 				}
-				if (e.repeat > 0f)
-				{
-					e.time += e.repeat;
-				}
-				else
-				{
-					e.cancelled = true;
-				}
+				e.cancelled = true;
 				if (e.animator != null)
 				{
 					e.animator.gameObject.SendMessage(e.method);

@@ -76,7 +76,7 @@ namespace UnityEngine
 		}
 
 		// Destroys every object (kept ones and prefabs too, but not registered resources), clears pending
-		// loads, input and time. Registered scenes and resources stay; ClearRegistrations drops them.
+		// loads, input and time. Registered scenes and resources stay.
 		public static void Reset()
 		{
 			Engine.Reset();
@@ -88,17 +88,6 @@ namespace UnityEngine
 			Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			GUI.Reset();
 			Physics.gravity = new Vector3(0f, -9.81f, 0f);
-		}
-
-		public static void ClearRegistrations()
-		{
-			foreach (Object o in Engine.resources.Values)
-			{
-				Engine.DestroyNow(o);
-			}
-			Engine.scenes.Clear();
-			Engine.sceneNames.Clear();
-			Engine.resources.Clear();
 		}
 
 		// Setting it loads PlayerPrefs from that file (empty if there is none); every change is written through.
@@ -122,13 +111,6 @@ namespace UnityEngine
 		public static void MouseUp(int button)
 		{
 			InputState.Button(button, false);
-		}
-
-		public static void Tap(Vector2 pixel)
-		{
-			InputState.Move(pixel);
-			InputState.Button(0, true);
-			InputState.Button(0, false);
 		}
 
 		public static void Touch(TouchPhase phase, Vector2 pixel)

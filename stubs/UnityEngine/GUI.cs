@@ -4,28 +4,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ScaleMode
-	{
-		StretchToFill = 0,
-		ScaleAndCrop = 1,
-		ScaleToFit = 2
-	}
-
-	[Serializable]
-	public class GUIStyleState
-	{
-		public Texture2D background;
-		public Color textColor = Color.black;
-	}
-
 	[Serializable]
 	public class GUIStyle
 	{
-		public GUIStyleState normal = new GUIStyleState();
-		public Font font;
 		public int fontSize;
 		public FontStyle fontStyle;
-		public TextAnchor alignment;
 	}
 
 	public static class GUI
@@ -64,50 +47,11 @@ namespace UnityEngine
 		{
 		}
 
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode)
-		{
-		}
-
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend)
-		{
-		}
-
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
-		{
-		}
-
-		public static void Label(Rect position, string text)
-		{
-		}
-
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
 		}
 
-		public static void Label(Rect position, Texture image)
-		{
-		}
-
-		public static void Label(Rect position, Texture image, GUIStyle style)
-		{
-		}
-
 		public static bool Button(Rect position, string text)
-		{
-			return false;
-		}
-
-		public static bool Button(Rect position, string text, GUIStyle style)
-		{
-			return false;
-		}
-
-		public static bool Button(Rect position, Texture image)
-		{
-			return false;
-		}
-
-		public static bool Button(Rect position, Texture image, GUIStyle style)
 		{
 			return false;
 		}
@@ -117,27 +61,7 @@ namespace UnityEngine
 			s_Groups.Push(position);
 		}
 
-		public static void BeginGroup(Rect position, string text)
-		{
-			s_Groups.Push(position);
-		}
-
 		public static void BeginGroup(Rect position, Texture image)
-		{
-			s_Groups.Push(position);
-		}
-
-		public static void BeginGroup(Rect position, GUIStyle style)
-		{
-			s_Groups.Push(position);
-		}
-
-		public static void BeginGroup(Rect position, string text, GUIStyle style)
-		{
-			s_Groups.Push(position);
-		}
-
-		public static void BeginGroup(Rect position, Texture image, GUIStyle style)
 		{
 			s_Groups.Push(position);
 		}

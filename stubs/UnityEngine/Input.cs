@@ -17,9 +17,7 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
@@ -56,15 +54,6 @@ namespace UnityEngine
 		public static int touchCount { get { return InputState.touch.HasValue ? 1 : 0; } }
 		public static Touch[] touches { get { return InputState.touch.HasValue ? new[] { InputState.touch.Value } : new Touch[0]; } }
 
-		public static Touch GetTouch(int index)
-		{
-			if (index != 0 || !InputState.touch.HasValue)
-			{
-				throw new ArgumentException("Index out of bounds.");
-			}
-			return InputState.touch.Value;
-		}
-
 		static void CheckButton(int button)
 		{
 			if (button < 0 || button > 2)
@@ -100,11 +89,6 @@ namespace UnityEngine
 		{
 			return InputState.Key(key);
 		}
-
-		public static bool GetKeyUp(KeyCode key)
-		{
-			return InputState.KeyUp(key);
-		}
 	}
 
 	// What the host has asked for, applied at the start of the following frames: each button, key or the
@@ -139,9 +123,7 @@ namespace UnityEngine
 		internal static readonly bool[] up = new bool[3];
 		internal static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		internal static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 		internal static Touch? touch;
-		static Vector2 s_LastTouch;
 
 		static int MouseKey(KeyCode key)
 		{
@@ -158,12 +140,6 @@ namespace UnityEngine
 		{
 			int b = MouseKey(key);
 			return b >= 0 ? held[b] : keysHeld.Contains(key);
-		}
-
-		internal static bool KeyUp(KeyCode key)
-		{
-			int b = MouseKey(key);
-			return b >= 0 ? up[b] : keysUp.Contains(key);
 		}
 
 		internal static void Move(Vector2 pos)
@@ -201,7 +177,6 @@ namespace UnityEngine
 				else
 				{
 					t.phase = TouchPhase.Stationary;
-					t.deltaPosition = Vector2.zero;
 					touch = t;
 				}
 			}
@@ -233,9 +208,9 @@ namespace UnityEngine
 					{
 						keysDown.Add(e.key);
 					}
-					else if (e.kind == Kind.KeyUp && keysHeld.Remove(e.key))
+					else if (e.kind == Kind.KeyUp)
 					{
-						keysUp.Add(e.key);
+						keysHeld.Remove(e.key);
 					}
 				}
 				else
@@ -272,11 +247,8 @@ namespace UnityEngine
 			t.fingerId = 0;
 			t.position = pos;
 			t.phase = phase;
-			t.deltaPosition = phase == TouchPhase.Began || !touch.HasValue ? Vector2.zero : pos - s_LastTouch;
 			t.deltaTime = Time.deltaTime;
-			t.tapCount = 1;
 			touch = t;
-			s_LastTouch = pos;
 			mouse = pos;
 			SetButton(0, phase != TouchPhase.Ended && phase != TouchPhase.Canceled);
 		}
@@ -289,7 +261,6 @@ namespace UnityEngine
 				up[i] = false;
 			}
 			keysDown.Clear();
-			keysUp.Clear();
 		}
 
 		internal static void Reset()

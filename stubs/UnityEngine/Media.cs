@@ -143,12 +143,6 @@ namespace UnityEngine
 			set { m_TimeAtStart = value; m_Started = Time.time; }
 		}
 
-		public float normalizedTime
-		{
-			get { return time / length; }
-			set { time = value * length; }
-		}
-
 		internal bool Playing
 		{
 			get
@@ -326,7 +320,7 @@ namespace UnityEngine
 				{
 					if (e.Key == name)
 					{
-						Engine.invokes.Add(new Engine.InvokeEntry { animator = this, method = e.Value.Value, time = Time.time + e.Value.Key, repeat = -1f });
+						Engine.invokes.Add(new Engine.InvokeEntry { animator = this, method = e.Value.Value, time = Time.time + e.Value.Key });
 					}
 				}
 			}
@@ -338,29 +332,9 @@ namespace UnityEngine
 			return Get<bool>(name);
 		}
 
-		public void SetFloat(string name, float value)
-		{
-			m_Params[name] = value;
-		}
-
-		public float GetFloat(string name)
-		{
-			return Get<float>(name);
-		}
-
 		public void SetInteger(string name, int value)
 		{
 			m_Params[name] = value;
-		}
-
-		public int GetInteger(string name)
-		{
-			return Get<int>(name);
-		}
-
-		public void SetTrigger(string name)
-		{
-			m_Params[name] = true;
 		}
 
 		public void Play(string stateName)

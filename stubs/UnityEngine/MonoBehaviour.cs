@@ -100,12 +100,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Engine.invokes.Add(new Engine.InvokeEntry { owner = this, method = methodName, time = Time.time + time, repeat = -1f });
-		}
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			Engine.invokes.Add(new Engine.InvokeEntry { owner = this, method = methodName, time = Time.time + time, repeat = repeatRate });
+			Engine.invokes.Add(new Engine.InvokeEntry { owner = this, method = methodName, time = Time.time + time });
 		}
 
 		public void CancelInvoke()
@@ -128,30 +123,6 @@ namespace UnityEngine
 					e.cancelled = true;
 				}
 			}
-		}
-
-		public bool IsInvoking()
-		{
-			foreach (Engine.InvokeEntry e in Engine.invokes)
-			{
-				if (e.owner == this && !e.cancelled)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			foreach (Engine.InvokeEntry e in Engine.invokes)
-			{
-				if (e.owner == this && !e.cancelled && e.method == methodName)
-				{
-					return true;
-				}
-			}
-			return false;
 		}
 	}
 

@@ -34,18 +34,12 @@ namespace UnityEngine
 		[NonSerialized]
 		internal Vector3 m_DeltaV;
 		[NonSerialized]
-		internal Vector3 m_AngularAccel;
-		[NonSerialized]
 		Vector3 m_Velocity;
-		[NonSerialized]
-		Vector3 m_AngularVelocity;
 		float m_Mass = 1f;
 
 		public Vector3 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
-		public Vector3 angularVelocity { get { return m_AngularVelocity; } set { m_AngularVelocity = value; } }
 		public float mass { get { return m_Mass; } set { m_Mass = Mathf.Max(1E-07f, value); } }
 		public float drag { get; set; }
-		public float angularDrag { get; set; } = 0.05f;
 		public bool useGravity { get; set; } = true;
 		public bool isKinematic { get; set; }
 		public RigidbodyConstraints constraints { get; set; }
@@ -69,57 +63,6 @@ namespace UnityEngine
 		public void AddForce(float x, float y, float z)
 		{
 			AddForce(new Vector3(x, y, z), ForceMode.Force);
-		}
-
-		public void AddForceAtPosition(Vector3 force, Vector3 position)
-		{
-			AddForceAtPosition(force, position, ForceMode.Force);
-		}
-
-		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
-		{
-			AddForce(force, mode);
-			Vector3 torque = Vector3.Cross(position - transform.position, force);
-			AddTorque(torque, mode);
-		}
-
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
-		{
-			AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
-		}
-
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
-		{
-			AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force);
-		}
-
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
-		{
-			Vector3 from = explosionPosition - Vector3.up * upwardsModifier;
-			Vector3 d = transform.position - from;
-			float dist = d.magnitude;
-			if (explosionRadius > 0f && dist > explosionRadius)
-			{
-				return;
-			}
-			float falloff = explosionRadius > 0f ? 1f - dist / explosionRadius : 1f;
-			AddForce((dist > 1E-05f ? d / dist : Vector3.up) * explosionForce * falloff, mode);
-		}
-
-		public void AddTorque(Vector3 torque)
-		{
-			AddTorque(torque, ForceMode.Force);
-		}
-
-		public void AddTorque(Vector3 torque, ForceMode mode)
-		{
-			switch (mode)
-			{
-				case ForceMode.Force: m_AngularAccel += torque / m_Mass; break;
-				case ForceMode.Acceleration: m_AngularAccel += torque; break;
-				case ForceMode.Impulse: m_AngularVelocity += torque / m_Mass; break;
-				default: m_AngularVelocity += torque; break;
-			}
 		}
 	}
 
@@ -185,13 +128,6 @@ namespace UnityEngine
 		internal override Bounds LocalBounds { get { return new Bounds(center, size); } }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-		internal override Bounds LocalBounds { get { return new Bounds(center, Vector3.one * radius * 2f); } }
-	}
-
 	public class CapsuleCollider : Collider
 	{
 		public Vector3 center { get; set; }
@@ -210,36 +146,24 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshCollider : Collider
-	{
-		public Mesh sharedMesh { get; set; }
-		internal override Bounds LocalBounds { get { return sharedMesh != null ? sharedMesh.bounds : base.LocalBounds; } }
-	}
-
 	public class Collision
 	{
 		internal Collider m_Collider;
 		internal Rigidbody m_Body;
 
 		public Collider collider { get { return m_Collider; } }
-		public Rigidbody rigidbody { get { return m_Body; } }
 		public Transform transform { get { return m_Body != null ? m_Body.transform : m_Collider.transform; } }
 		public GameObject gameObject { get { return m_Body != null ? m_Body.gameObject : m_Collider.gameObject; } }
 	}
 
 	public struct RaycastHit
 	{
-		internal Vector3 m_Point;
-		internal Vector3 m_Normal;
 		internal float m_Distance;
 		internal Collider m_Collider;
 
-		public Vector3 point { get { return m_Point; } set { m_Point = value; } }
-		public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
 		public float distance { get { return m_Distance; } set { m_Distance = value; } }
 		public Collider collider { get { return m_Collider; } }
-		public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
-		public Transform transform { get { Rigidbody r = rigidbody; return r != null ? r.transform : m_Collider != null ? m_Collider.transform : null; } }
+		public Transform transform { get { Rigidbody r = m_Collider != null ? m_Collider.attachedRigidbody : null; return r != null ? r.transform : m_Collider != null ? m_Collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -296,22 +220,6 @@ namespace UnityEngine
 			RaycastHit h = new RaycastHit();
 			h.m_Collider = c;
 			h.m_Distance = d;
-			h.m_Point = ray.GetPoint(d);
-			Vector3 rel = h.m_Point - b.center, e = b.extents;
-			int axis = 0;
-			float best = -1f;
-			for (int i = 0; i < 3; i++)
-			{
-				float f = e[i] > 0f ? Mathf.Abs(rel[i]) / e[i] : 0f;
-				if (f > best)
-				{
-					best = f;
-					axis = i;
-				}
-			}
-			Vector3 n = Vector3.zero;
-			n[axis] = rel[axis] >= 0f ? 1f : -1f;
-			h.m_Normal = n;
 			return h;
 		}
 
@@ -332,7 +240,7 @@ namespace UnityEngine
 				Transform t = r.transform;
 				if (r.isKinematic)
 				{
-					r.m_Accel = r.m_DeltaV = r.m_AngularAccel = Vector3.zero;
+					r.m_Accel = r.m_DeltaV = Vector3.zero;
 					continue;
 				}
 				Vector3 v = r.velocity + r.m_Accel * dt + r.m_DeltaV;
@@ -347,16 +255,7 @@ namespace UnityEngine
 				if ((k & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0f;
 				r.velocity = v;
 				t.position += v * dt;
-				Vector3 av = (r.angularVelocity + r.m_AngularAccel * dt) * Mathf.Max(0f, 1f - r.angularDrag * dt);
-				if ((k & RigidbodyConstraints.FreezeRotationX) != 0) av.x = 0f;
-				if ((k & RigidbodyConstraints.FreezeRotationY) != 0) av.y = 0f;
-				if ((k & RigidbodyConstraints.FreezeRotationZ) != 0) av.z = 0f;
-				r.angularVelocity = av;
-				if (av.sqrMagnitude > 1E-10f)
-				{
-					t.rotation = Quaternion.AngleAxis(av.magnitude * dt * Mathf.Rad2Deg, av) * t.rotation;
-				}
-				r.m_Accel = r.m_DeltaV = r.m_AngularAccel = Vector3.zero;
+				r.m_Accel = r.m_DeltaV = Vector3.zero;
 			}
 			Collide();
 		}

@@ -1,4 +1,4 @@
-// Part of the engine stand-in: Unity's cameras, GUI elements, renderers, materials, textures, meshes and lights (state only, nothing drawn).
+// Part of the engine stand-in: Unity's cameras, GUI elements, renderers, materials, textures and lights (state only, nothing drawn).
 using System;
 using System.Collections.Generic;
 
@@ -17,13 +17,6 @@ namespace UnityEngine
 		LowerRight = 8
 	}
 
-	public enum TextAlignment
-	{
-		Left = 0,
-		Center = 1,
-		Right = 2
-	}
-
 	public enum FontStyle
 	{
 		Normal = 0,
@@ -37,13 +30,10 @@ namespace UnityEngine
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
-		public bool orthographic { get; set; }
-		public float orthographicSize { get; set; } = 5f;
-		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
 		public Rect pixelRect
 		{
-			get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); }
+			get { return new Rect(0f, 0f, Screen.width, Screen.height); }
 		}
 
 		float m_Aspect = -1f;
@@ -70,10 +60,10 @@ namespace UnityEngine
 			}
 		}
 
-		// Half sizes of the view at distance 1 (perspective) or of the view box (orthographic).
+		// Half sizes of the view at distance 1.
 		Vector2 HalfView()
 		{
-			float h = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			return new Vector2(h * aspect, h);
 		}
 
@@ -87,10 +77,6 @@ namespace UnityEngine
 		{
 			Vector2 half = HalfView();
 			Vector3 a = new Vector3((position.x * 2f - 1f) * half.x, (position.y * 2f - 1f) * half.y, 1f);
-			if (orthographic)
-			{
-				return new Ray(transform.position + transform.rotation * new Vector3(a.x, a.y, nearClipPlane), transform.forward);
-			}
 			Vector3 dir = transform.rotation * a;
 			return new Ray(transform.position + dir * nearClipPlane, dir);
 		}
@@ -146,10 +132,8 @@ namespace UnityEngine
 		Material m_Material;
 
 		public string text { get; set; } = string.Empty;
-		public Font font { get; set; }
 		public int fontSize { get; set; }
 		public TextAnchor anchor { get; set; } = TextAnchor.UpperLeft;
-		public TextAlignment alignment { get; set; } = TextAlignment.Left;
 		public Vector2 pixelOffset { get; set; }
 		public Color color { get; set; } = Color.white;
 
@@ -189,15 +173,8 @@ namespace UnityEngine
 	public sealed class TextMesh : Component
 	{
 		public string text { get; set; } = string.Empty;
-		public Font font { get; set; }
 		public int fontSize { get; set; }
-		public TextAnchor anchor { get; set; }
-		public TextAlignment alignment { get; set; }
 		public Color color { get; set; } = Color.white;
-	}
-
-	public class Font : Object
-	{
 	}
 
 	public class Texture : Object
@@ -255,12 +232,6 @@ namespace UnityEngine
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 
-		public Material sharedMaterial
-		{
-			get { return m_Shared.Length > 0 ? m_Shared[0] : null; }
-			set { m_Shared = new[] { value }; m_Instanced = false; }
-		}
-
 		// The first use makes this renderer's own copies, as the engine does.
 		public Material material
 		{
@@ -293,24 +264,14 @@ namespace UnityEngine
 	{
 	}
 
-	public class SkinnedMeshRenderer : Renderer
-	{
-	}
-
 	public sealed class SpriteRenderer : Renderer
 	{
 		public Color color { get; set; } = Color.white;
 	}
 
-	public sealed class Mesh : Object
-	{
-		public Bounds bounds { get; set; } = new Bounds(Vector3.zero, Vector3.one);
-	}
-
 	public sealed class Light : Behaviour
 	{
 		public Color color { get; set; } = Color.white;
-		public float intensity { get; set; } = 1f;
 		public Texture cookie { get; set; }
 	}
 }

@@ -1,5 +1,4 @@
-// Part of the engine stand-in: Unity's UI text (UnityEngine.UI) and the social platform interfaces (UnityEngine.SocialPlatforms).
-using System;
+// Part of the engine stand-in: Unity's UI text (UnityEngine.UI).
 
 namespace UnityEngine.UI
 {
@@ -11,20 +10,7 @@ namespace UnityEngine.UI
 	public class Text : Graphic
 	{
 		public string text { get; set; } = string.Empty;
-		public Font font { get; set; }
 		public int fontSize { get; set; } = 14;
 		public FontStyle fontStyle { get; set; }
-		public TextAnchor alignment { get; set; }
-	}
-}
-
-namespace UnityEngine.SocialPlatforms
-{
-	public interface ILocalUser
-	{
-		bool authenticated { get; }
-		string userName { get; }
-		string id { get; }
-		void Authenticate(Action<bool> callback);
 	}
 }
