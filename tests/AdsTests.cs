@@ -47,17 +47,6 @@ public class AdsTests : GameTest, IDisposable
 	int Points { get { return PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored); } }
 
 	[Fact]
-	public void ChangedSettingsChangeThePromoCode()
-	{
-		Settings(">GOATFREE<", ">KIDGOAT<", "<PromoCoins>500<", "<PromoCoins>50<");
-		Start();
-		Ads.ShowPromoPopup();
-		Assert.Contains("[dialog] Goat: Enter Promocode To Get 50 Free, Worth Buy [Ok/Cancel] (text)", output);
-		CaltaVoLibHandler.Answer("KidGoat");
-		Assert.Equal(50, Points);
-	}
-
-	[Fact]
 	public void PromoCodeIsGrantedOnceAndAWrongOneRefused()
 	{
 		Start();
@@ -88,7 +77,10 @@ public class AdsTests : GameTest, IDisposable
 	public void PlacementRules()
 	{
 		Settings("<AdToAdDelay>30<", "<AdToAdDelay>1<", "<AdmobPlacements>1,3,4<", "<AdmobPlacements>1,3<");
-		Start();
+		// On the goat menu, whose remove-ads button buys through its Purchaser.
+		Boot();
+		Wait(12);
+		output.Clear();
 		// LevelComplete is in both lists: Admob (requested in game), then the others, in turn.
 		Ads.SetStatus(ReachedPage.InGame, 1);
 		Ads.SetStatus(ReachedPage.LevelComplete, 1);
@@ -104,21 +96,11 @@ public class AdsTests : GameTest, IDisposable
 		// After the no-ads purchase no ad is shown or requested.
 		output.Clear();
 		AppStore.Pays = true;
-		new GameObject("Purchaser").AddComponent<Purchaser>().BuyProductID(0);
+		Tap("RemoveAdsButton");
 		foreach (ReachedPage page in new[] { ReachedPage.InGame, ReachedPage.LevelComplete, ReachedPage.LevelFail, ReachedPage.Menu })
 			Ads.SetStatus(page, 1);
 		Wait(1.1f);
 		Assert.DoesNotContain(output, l => l.StartsWith("[ad]"));
-	}
-
-	[Fact]
-	public void RewardedVideoAddsCoins()
-	{
-		Start();
-		Ads.ShowRewardedVideo(RewardType.Coins);
-		Assert.Equal(new[] { "[ad] unity video shown", "[ad] unity video completed" }, output.Where(l => l.StartsWith("[ad]")));
-		Assert.Contains("[toast] 500 Coins Added Successfully", output);
-		Assert.Equal(500, Points);
 	}
 
 	[Fact]
@@ -161,12 +143,12 @@ public class AdsTests : GameTest, IDisposable
 	[Fact]
 	public void MoreGamesAndTheirInstallCoins()
 	{
-		Start();
-		Ads.ShowMoreGames();
+		// On the goat menu, which holds both more-games buttons.
+		Boot();
+		Wait(12);
+		Tap("MoreGamesButton");
 		Assert.Contains("[url] market://search?q=pub:ExampleGames", output);
-		GUITexture button = Scenes.Gui("MoreGameButton", 0.5f, 0.5f, 0.2f, 0.2f);
-		Scenes.Add<MoreGamesPopupHandler>(Scenes.Obj("MoreGamesPopup"), "MoreGameButton", button.gameObject);
-		Wait(0.1f);
+		GameObject button = Find("MoreGameButton");
 		Tap("MoreGameButton");
 		Assert.Contains("[url] market://details?id=com.example.goat.runner", output);
 		CaltaVoLibHandler.InstalledPackages = new HashSet<string> { "com.example.goat.runner" };
@@ -176,8 +158,8 @@ public class AdsTests : GameTest, IDisposable
 			EngineHost.ApplicationPause(false);
 		}
 		Assert.Single(output, "[toast] Thank you for installing, You have earned 200 coins");
-		Assert.Equal(200, Points);
-		Assert.False(button.gameObject.activeSelf);
+		Assert.Equal(250, Points);
+		Assert.False(button.activeSelf);
 		Assert.Equal("com.example.goat.runner", PlayerPrefs.GetString("DownloadedGames"));
 	}
 

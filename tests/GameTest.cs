@@ -70,4 +70,9 @@ public abstract class GameTest : IDisposable
 	{
 		return GameObject.Find(name);
 	}
+
+	protected static string Text(string name)
+	{
+		return Find(name).GetComponent<GUIText>().text;
+	}
 }

@@ -47,7 +47,7 @@ public class GoatTests : RoundTest
 	}
 
 	[Fact]
-	public void RunningIntoAPropBreaksItScoresItAndAFreshOneComesBack()
+	public void RunningIntoAPropBreaksItAndScoresIt()
 	{
 		PlayerPrefs.SetInt("taskIndex", 3);
 		StartRound();
@@ -57,13 +57,6 @@ public class GoatTests : RoundTest
 		Assert.True(shop.mg_Particle.activeSelf);
 		Assert.Equal("+20", Find("Score").GetComponent<TextMesh>().text);
 		Assert.Equal("20", Text("DisplayScore"));
-
-		Program.Hold("UpArrow", 1.2f);
-		Assert.True(shop == null);
-		ObjectID fresh = Find("FruitShopProp(Clone)").GetComponent<ObjectID>();
-		Assert.Equal(new Vector3(0f, 0f, 5f), fresh.transform.position);
-		Assert.False(fresh.mb_ISCollided);
-		Assert.True(fresh.objChildren.All(piece => piece.GetComponent<Rigidbody>() == null));
 	}
 
 	[Fact]
@@ -104,22 +97,6 @@ public class GoatTests : RoundTest
 			Wait(0.5f);
 			Assert.Equal(away == 30f, at != car.position);
 		}
-	}
-
-	[Fact]
-	public void AHitRaisesTheAchievementCountersAndOneAtItsTargetUnlocksAndShows()
-	{
-		PlayerPrefs.SetInt("taskIndex", 3);
-		PlayerPrefs.SetInt(GlobalVariables.g_sAchievementCurVal + "4", 4);
-		StartRound();
-		Program.Hold("UpArrow", 0.1f);
-		Assert.Equal(20, Saved(GlobalVariables.g_sAchievementCurVal + "1"));
-		Assert.Equal(5, Saved(GlobalVariables.g_sAchievementCurVal + "4"));
-		Assert.Equal(1, Saved(GlobalVariables.g_sAchievementBool + "4"));
-		Assert.Equal(0, Saved(GlobalVariables.g_sAchievementBool + "1"));
-		Assert.Equal("Achievement4", Find("AchievementUnlock").GetComponent<GUITexture>().texture.name);
-		Wait(3);
-		Assert.Null(Find("AchievementUnlock"));
 	}
 
 	[Fact]
@@ -204,7 +181,7 @@ public class GoatTests : RoundTest
 	}
 
 	[Fact]
-	public void ABrokenPropComesBackOnlyWhenTheGoatIsFarAndItIsOutOfView()
+	public void ABrokenPropComesBackWholeOnlyWhenTheGoatIsFarAndItIsOutOfView()
 	{
 		PlayerPrefs.SetInt("taskIndex", 3);
 		StartRound();
@@ -218,6 +195,10 @@ public class GoatTests : RoundTest
 			Assert.Equal(z == 50f, shop == null);
 			Assert.Equal(z == 50f, Find("FruitShopProp(Clone)") != null);
 		}
+		ObjectID fresh = Find("FruitShopProp(Clone)").GetComponent<ObjectID>();
+		Assert.Equal(new Vector3(0f, 0f, 5f), fresh.transform.position);
+		Assert.False(fresh.mb_ISCollided);
+		Assert.True(fresh.objChildren.All(piece => piece.GetComponent<Rigidbody>() == null));
 	}
 
 	[Fact]
@@ -234,6 +215,9 @@ public class GoatTests : RoundTest
 		Program.Hold("UpArrow", 0.1f);
 		Assert.Equal(targets[3], Saved(GlobalVariables.g_sAchievementCurVal + "4"));
 		Assert.Equal(1, Saved(GlobalVariables.g_sAchievementBool + "4"));
+		Assert.Equal("Achievement4", Find("AchievementUnlock").GetComponent<GUITexture>().texture.name);
 		Assert.Equal(100, Saved(GlobalVariables.g_sAchievementCurVal + "1"));
+		Wait(3);
+		Assert.Null(Find("AchievementUnlock"));
 	}
 }

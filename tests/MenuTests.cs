@@ -7,11 +7,6 @@ using Xunit;
 /// </summary>
 public abstract class MenuTest : GameTest
 {
-	protected static string Text(string name)
-	{
-		return Find(name).GetComponent<GUIText>().text;
-	}
-
 	protected void TapWait(string name, float seconds)
 	{
 		Tap(name);

@@ -22,11 +22,6 @@ public abstract class RoundTest : GameTest
 		Wait(8);
 		Tap("TaskOk");
 	}
-
-	protected static string Text(string name)
-	{
-		return Find(name).GetComponent<GUIText>().text;
-	}
 }
 
 /// <summary>

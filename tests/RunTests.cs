@@ -4,11 +4,6 @@ using Xunit;
 
 public class RunTests : GameTest
 {
-	static string Text(string name)
-	{
-		return Find(name).GetComponent<GUIText>().text;
-	}
-
 	// As free roam leaves it: the run scene of the theme and the goat chosen.
 	void FreeRoam(string scene, int goat)
 	{

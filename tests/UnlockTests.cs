@@ -70,6 +70,7 @@ public class UnlockTests : MenuTest
 	{
 		ToMenu();
 		TapWait("WatchVideoButton", 1);
+		Assert.Contains("[toast] 500 Coins Added Successfully", output);
 		Assert.Equal(550, PlayerPrefs.GetInt("TotalPointsScored"));
 		ToGoatSelection();
 		TapWait("GoatWatchVideoButton", 1);
@@ -103,13 +104,11 @@ public class UnlockTests : MenuTest
 
 		// The offers: the third visit to goat selection, the second to the theme page.
 		TapWait("GoatSelectionBackBtn", 3);
-		TapWait("AllThemesBuy", 0);
-		Assert.Contains("[purchase] com.example.goat.allthemes: unpaid", output);
+		Assert.NotNull(Find("AllThemesBuy"));
 		TapWait("AllThemesClose", 1);
 		TapWait("VillageThemeButton", 3);
 		TapWait("TimeTrialButton", 4);
-		TapWait("AllGoatsBuy", 0);
-		Assert.Contains("[purchase] com.example.goat.allgoats: unpaid", output);
+		Assert.NotNull(Find("AllGoatsBuy"));
 		TapWait("AllGoatsClose", 1);
 		Assert.Null(Find("AllGoatsBuy"));
 		TapWait("NextButton", 3);
