@@ -1,6 +1,5 @@
 // Part of the engine stand-in: the host's side of the engine (scenes, prefabs, frames, input, output, settings); not Unity API.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -45,7 +44,7 @@ namespace UnityEngine
 		// animator's object that many seconds after.
 		public static void AnimationEvent(Animator animator, string parameter, float time, string function)
 		{
-			animator.m_Events.Add(new KeyValuePair<string, KeyValuePair<float, string>>(parameter, new KeyValuePair<float, string>(time, function)));
+			animator.m_Events.Add((parameter, time, function));
 		}
 
 		// Takes go and its children out of the scene: not updated, not found, not destroyed on load.

@@ -304,7 +304,7 @@ namespace UnityEngine
 		internal string m_State;
 		// The animation events the scene gives a state, by its bool parameter: the function sent to
 		// this object and its time into the clip (EngineHost.AnimationEvent).
-		internal List<KeyValuePair<string, KeyValuePair<float, string>>> m_Events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
+		internal List<(string parameter, float time, string function)> m_Events = new List<(string parameter, float time, string function)>();
 
 		T Get<T>(string name)
 		{
@@ -316,11 +316,11 @@ namespace UnityEngine
 		{
 			if (value && !GetBool(name))
 			{
-				foreach (KeyValuePair<string, KeyValuePair<float, string>> e in m_Events)
+				foreach ((string parameter, float time, string function) in m_Events)
 				{
-					if (e.Key == name)
+					if (parameter == name)
 					{
-						Engine.invokes.Add(new Engine.InvokeEntry { animator = this, method = e.Value.Value, time = Time.time + e.Value.Key });
+						Engine.invokes.Add(new Engine.InvokeEntry { animator = this, method = function, time = Time.time + time });
 					}
 				}
 			}

@@ -114,7 +114,7 @@ namespace UnityEngine
 			Bounds b = bounds;
 			if (!b.Contains(ray.origin) && b.IntersectRay(ray, out d) && d <= maxDistance)
 			{
-				hitInfo = PhysicsWorld.Hit(this, b, ray, d);
+				hitInfo = new RaycastHit { m_Collider = this, m_Distance = d };
 				return true;
 			}
 			return false;
@@ -163,7 +163,18 @@ namespace UnityEngine
 
 		public float distance { get { return m_Distance; } set { m_Distance = value; } }
 		public Collider collider { get { return m_Collider; } }
-		public Transform transform { get { Rigidbody r = m_Collider != null ? m_Collider.attachedRigidbody : null; return r != null ? r.transform : m_Collider != null ? m_Collider.transform : null; } }
+		public Transform transform
+		{
+			get
+			{
+				if (m_Collider == null)
+				{
+					return null;
+				}
+				Rigidbody r = m_Collider.attachedRigidbody;
+				return r != null ? r.transform : m_Collider.transform;
+			}
+		}
 	}
 
 	public static class Physics
@@ -213,14 +224,6 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			s_Contacts.Clear();
-		}
-
-		internal static RaycastHit Hit(Collider c, Bounds b, Ray ray, float d)
-		{
-			RaycastHit h = new RaycastHit();
-			h.m_Collider = c;
-			h.m_Distance = d;
-			return h;
 		}
 
 		static bool Dynamic(Rigidbody r)
