@@ -237,6 +237,7 @@ public class ArrowScript : MonoBehaviour {
 						dist [i] = Vector3.Distance (transform.position, allObjs [i].transform.position);
 				} else {
 						allObjs.RemoveAt (i);
+						i--;
 				}
 		}
 		

@@ -20,11 +20,11 @@ public class ButtonScalingAnimation : MonoBehaviour
 		// Sprites grow by 0.03 and other objects by 0.01 on X and Y.
 		if (!GetComponent<SpriteRenderer> ()) {
 			
-			newScaleValue = scaleValue + new Vector3 (0.01f, 0.01f, transform.localScale.z);
+			newScaleValue = scaleValue + new Vector3 (0.01f, 0.01f, 0f);
 			
 		} else {
 			
-			newScaleValue = scaleValue + new Vector3 (0.03f, 0.03f, transform.localScale.z);
+			newScaleValue = scaleValue + new Vector3 (0.03f, 0.03f, 0f);
 		}
 	}
 

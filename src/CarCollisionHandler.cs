@@ -445,7 +445,7 @@ public class CarCollisionHandler : MonoBehaviour
     /// <param name="_col">Col.</param>
     void OnCollisionStay(Collision _col)
     {
-        if (_col.gameObject.tag != "Static" || _col.gameObject.tag != "Untagged" || _col.gameObject.tag == "ground")
+        if (_col.gameObject.tag != "Static" && _col.gameObject.tag != "Untagged" || _col.gameObject.tag == "ground")
         {
             // Only objects whose parent carries an ObjectID get the per-contact update. The parent
             // check avoids a lookup on root objects.

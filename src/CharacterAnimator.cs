@@ -34,6 +34,9 @@ public class CharacterAnimator : MonoBehaviour
 			idle = false;
 		}
 
+		_self.SetBool ("walk", walk);
+		_self.SetBool ("idle", idle);
+		_self.SetBool ("run", run);
 	}
 	
 	void SetRandomIdleNumber ()

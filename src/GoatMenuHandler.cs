@@ -337,7 +337,8 @@ public class GoatMenuHandler : MonoBehaviour
 			// The credits scroll at 30 units per second from 350 down to -865, which takes about
 			// 40.5 seconds, then restart. The first pass starts at 250.
 			if(ypos > -865) {
-				ypos -= (30) * Time.deltaTime;
+				if(Event.current.type == EventType.Repaint)
+					ypos -= (30) * Time.deltaTime;
 			} else {
 				ypos = 350;
 			}
@@ -596,7 +597,7 @@ public class GoatMenuHandler : MonoBehaviour
 			SoundHandler.Instance.PlayButtonClick();
 			// Each arrow moves the strip by 0.81, and these guards keep themePos within -0.81..0.
 			// From 0, one right tap reaches -0.81, and a second right tap is refused.
-			if(mg_ThemesParent.transform.position.x < 0)
+			if(themePos < 0)
 			{
 				themePos +=0.81f;
 				iTween.MoveTo(mg_ThemesParent, iTween.Hash("position",new Vector3(themePos, 0f, 0f), "time", 0.35f,"delay",0, "easetype", iTween.EaseType.easeOutBack));
@@ -607,7 +608,7 @@ public class GoatMenuHandler : MonoBehaviour
 		else if(mg_RightArrow.GetComponent<GUITexture>().GetScreenRect().Contains(pos)
 			   && mg_ThemeSelectionHandler.activeSelf)
 		{
-			if(mg_ThemesParent.transform.position.x > -0.81f)
+			if(themePos > -0.81f)
 			{
 				themePos -=0.81f;
 				
@@ -812,7 +813,7 @@ public class GoatMenuHandler : MonoBehaviour
 		}
 		
 		else if(mg_SettingsCloseButton.GetComponent<GUITexture>().GetScreenRect().Contains(pos)
-			   && mg_SettingsHomeBTN.activeSelf)
+			   && mg_SettingsHomeBTN.activeInHierarchy)
 		{
 			
 				_sbuttonClicked = "SettingsPageClose";
@@ -1428,9 +1429,9 @@ public class GoatMenuHandler : MonoBehaviour
 				
 			case 2:
 			{
-				// The share button stays visible until goat 2 becomes the enabled goat. From then
-				// on the buy button is hidden as well.
-				if(PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) != 2){
+				// The share button stays visible until goat 2 is enabled. From then on the buy
+				// button is hidden as well.
+				if(PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) < 2){
 					HorseBTNs[2].gameObject.SetActive(true);
 					HorseBTNs[2].enabled = true;
 				} else {
@@ -1456,10 +1457,10 @@ public class GoatMenuHandler : MonoBehaviour
 				
 			case 3:
 			{
-				// The video button shows only while videos remain and this goat is not yet the
-				// enabled one.
+				// The video button shows only while videos remain and this goat is not yet
+				// enabled.
 				if(PlayerPrefs.GetInt("WatchVideoTo5") > 0
-					&& PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) != 3)
+					&& PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) < 3)
 				{
 					HorseBTNs[3].enabled = true;
 					
@@ -1499,7 +1500,7 @@ public class GoatMenuHandler : MonoBehaviour
 			case 4:
 			{
 				if(PlayerPrefs.GetInt("WatchVideoTo7") > 0
-					&& PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) != 4)
+					&& PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) < 4)
 				{
 					HorseBTNs[4].gameObject.SetActive(true);
 					
@@ -1541,7 +1542,7 @@ public class GoatMenuHandler : MonoBehaviour
 			case 5:
 			{
 				if(PlayerPrefs.GetInt("WatchVideoTo10") > 0
-					&& PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) != 5)
+					&& PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat) < 5)
 				{
 					HorseBTNs[5].gameObject.SetActive(true);
 					

@@ -213,8 +213,7 @@ public class GoatSelectionHandler : MonoBehaviour {
 		
 		int _enabledGoat=PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat);
 		
-		// After a store purchase, any goat at or below the enabled value counts as owned.
-		// Otherwise only the exact enabled goat hides the button.
+		// Any goat at or below the enabled value counts as owned and hides the button.
 		if(StoreController.storeBuyBtnPress)
 		{
 			if(selectedGoat<=_enabledGoat)
@@ -228,7 +227,7 @@ public class GoatSelectionHandler : MonoBehaviour {
 		}
 		else
 		{
-			if(selectedGoat!=_enabledGoat)
+			if(selectedGoat>_enabledGoat)
 				_buyButtonOption=true;
 			else
 				_buyButtonOption=false;
@@ -258,11 +257,11 @@ public class GoatSelectionHandler : MonoBehaviour {
 			mg_Text.text = _currencyValue;
 		}
 
-		// btnIndex is reassigned only when the button's visibility changes.
+		// btnIndex follows the goat on show, so the buy button buys the goat whose price it shows.
+		btnIndex=selectedGoat;
 		if(_buyButtonOption!=mg_StoreBuyButton.activeInHierarchy)
 		{
 			mg_StoreBuyButton.SetActive(_buyButtonOption);
-			btnIndex=selectedGoat;
 		}
 		
 	}

@@ -966,7 +966,7 @@ public class HorseSelectionTween : MonoBehaviour
 			{
 				storeTweenOUT();
 				menuTweenIN();
-				print("SettingsHome");
+				print("StoreHome");
 			}
 
 			if (BuyNoAds.GetScreenRect().Contains(position))

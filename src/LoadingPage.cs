@@ -90,12 +90,13 @@ public class LoadingPage : MonoBehaviour {
         }
         // Each frame closes 0.8 × deltaTime of the remaining gap to 1, about 1.3% at 60 fps.
         progress = Mathf.Lerp(progress, endProgress, Time.deltaTime * 0.8f);
-        // proStatus passes 99 only once progress rounds to 1.0. The page is then closed and the
-        // scene loaded.
+        // proStatus passes 99 only once progress rounds to 1.0. The page is then closed, and the
+        // scene loaded unless it already is.
         if (proStatus > 99)
         {
             CloseLoadingPage();
-            ChangeScene();
+            if (Application.loadedLevelName != GlobalVariables.g_sSceneToBeLoaded)
+                ChangeScene();
         }
     }
 

@@ -369,6 +369,7 @@ public class LoopTrackCs : MonoBehaviour
 
 				if (pauseHome.GetScreenRect().Contains(position) && pauseGUI.gameObject.activeInHierarchy)
 				{
+					AudioListener.volume = 1f;
 					Time.timeScale = 1f;
 					GlobalVariables.g_sSceneToBeLoaded = "GoatSelectionScene";
 					Application.LoadLevel("LoadingScene");
@@ -394,7 +395,7 @@ public class LoopTrackCs : MonoBehaviour
 				if (pauseButton.GetScreenRect().Contains(position) && !pauseGUI.gameObject.activeInHierarchy && !TryAgainGUI.activeInHierarchy)
 				{
 					// Pause mutes everything by setting the listener volume to 0 and freezes time;
-					// resume and retry set both back to 1.
+					// resume, retry and home set both back to 1.
 					AudioListener.volume = 0f;
 					pauseGUI.gameObject.SetActive(true);
 					pauseButton.gameObject.SetActive(false);

@@ -167,6 +167,19 @@ public class MenuButtonsHandler : MonoBehaviour
 		if(mg_G_Sign.GetComponent<iTween>())
 			Destroy(mg_G_Sign.GetComponent<iTween>());
 
+		if(mg_Fconnect.GetComponent<iTween>())
+			Destroy(mg_Fconnect.GetComponent<iTween>());
+
+		if(mg_GiftBox.GetComponent<iTween>())
+			Destroy(mg_GiftBox.GetComponent<iTween>());
+
+		if(mg_RemoveAds.GetComponent<iTween>())
+			Destroy(mg_RemoveAds.GetComponent<iTween>());
+
+		if(mg_WatchVideo.GetComponent<iTween>())
+			Destroy(mg_WatchVideo.GetComponent<iTween>());
+
+		CancelInvoke("disableTouch");
 		f_delay = 1f;
 		AniamteButtons();
 	}

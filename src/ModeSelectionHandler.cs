@@ -91,7 +91,7 @@ public class ModeSelectionHandler : MonoBehaviour
 		// Only this tween carries the closing callback.
 		iTween.FadeTo(mg_BG,iTween.Hash("a",0f,"time",0.5f,"delay",delay,"easetype",iTween.EaseType.linear,"oncomplete","OnExitAnimationComplete","oncompletetarget",gameObject));
 
-		iTween.MoveTo(mg_BackBTN,iTween.Hash("position",new Vector3(0.03f,0.91f,1),"time",0.35f,"delay",delay,"easetype",iTween.EaseType.easeInOutExpo));
+		iTween.MoveTo(mg_BackBTN,iTween.Hash("position",new Vector3(0.03f,1.1f,1),"time",0.35f,"delay",delay,"easetype",iTween.EaseType.easeInOutExpo));
 	}
 	//the last one animation done call back
 	public void OnExitAnimationComplete()

@@ -242,6 +242,9 @@ public class ObjectsHandler : MonoBehaviour {
 			case eOBJECT_TYPE.PUMPKIN:
 			instanceObject = mp_Pumpkin;
 			break;
+			case eOBJECT_TYPE.CABBAGE:
+			instanceObject = mp_Cabbage;
+			break;
 			case eOBJECT_TYPE.BARREL:
 			instanceObject = mp_Barrel;
 			break;

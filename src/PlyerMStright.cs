@@ -124,9 +124,8 @@ public class PlyerMStright : MonoBehaviour
         
 		if (!PlayerPrefs.HasKey(GameEnums.keysNumber))
 		{
-			PlayerPrefs.SetInt(GameEnums.keysNumber, 0);		
+			PlayerPrefs.SetInt(GameEnums.keysNumber, 10);		
 		}
-        PlayerPrefs.SetInt(GameEnums.keysNumber, 10);
 		if (!PlayerPrefs.HasKey(GameEnums.bestDistanceNSR))
 		{
 			PlayerPrefs.SetInt(GameEnums.bestDistanceNSR, 0);
@@ -137,6 +136,7 @@ public class PlyerMStright : MonoBehaviour
 		{
 			PlayerPrefs.SetInt(GameEnums.totalCoinsNSR, 0);
 		}
+		totalcoinsThere = PlayerPrefs.GetInt(GameEnums.totalCoinsNSR);
 		
 		totalKeysNSR = PlayerPrefs.GetInt(GameEnums.keysNumber);
 
@@ -305,9 +305,9 @@ public class PlyerMStright : MonoBehaviour
 				if (transform.position.y < -4000)
 				{
 					StartCoroutine (FallDown());
+					fallPos = myplayer.transform.position - new Vector3(0, 2, 0);
 					waterPartcls.transform.position = fallPos;
 					waterPartcls.emit = true;
-					fallPos = myplayer.transform.position - new Vector3(0, 2, 0);
 					feltDown = true;
 					// Gravity off and the jump to y = 40 put the body back above -4000, so this
 					// branch does not fire again on the next frame.
@@ -409,14 +409,13 @@ public class PlyerMStright : MonoBehaviour
 		Invoke ("levelFailPopup", 0f);
         runAndJumpSound.mee.cancleInvokeRunning ();
 		runAndJumpSound.mee.nullAudioJump ();
-		// Best distance is written only when beaten. This run's coins are always added to the
-		// stored total.
+		// Best distance is written only when beaten. The stored total is the one read at Start plus
+		// this run's coins, so a second fall after a continue does not add them again.
 		if (PlayerPrefs.GetInt(GameEnums.bestDistanceNSR) < SmoothFollowCs.mee.distanceTraveled)
 		{
 			
 			PlayerPrefs.SetInt(GameEnums.bestDistanceNSR, SmoothFollowCs.mee.distanceTraveled);
 		}
-		totalcoinsThere = PlayerPrefs.GetInt(GameEnums.totalCoinsNSR);
 		PlayerPrefs.SetInt(GameEnums.totalCoinsNSR, totalcoinsThere + Gui_PlayArea.mee.Coins);
 	}
 

@@ -89,7 +89,7 @@ public class SmoothFollowCs : MonoBehaviour
 		changeCamPosition = 1;
 		changeCamPosition2 = 1;
         startingCamView = false;
-        iTween.RotateTo(cam.gameObject, iTween.Hash("x", 20, "y", 330.95, "z", 0, "time", 4f, "delay", .01, "easytype", "easeOutExpo"));
+        iTween.RotateTo(cam.gameObject, iTween.Hash("x", 20, "y", 330.95, "z", 0, "time", 4f, "delay", .01, "easetype", "easeOutExpo"));
      
        firstLightAngle();
 	}
@@ -111,7 +111,7 @@ public class SmoothFollowCs : MonoBehaviour
     {
         changeCamPosition2 = 1;
         
-		iTween.RotateTo(cam.gameObject, iTween.Hash("x", 15, "y", 230, "z", 0, "time", 1.2f, "delay", .01, "easytype", "easeInOutCirc"));
+		iTween.RotateTo(cam.gameObject, iTween.Hash("x", 15, "y", 230, "z", 0, "time", 1.2f, "delay", .01, "easetype", "easeInOutCirc"));
         
         onlyTopView = true;
         Invoke ("powermodeOff", 10);
@@ -122,7 +122,7 @@ public class SmoothFollowCs : MonoBehaviour
     {
         onlyTopView = false;
         changeCamPosition=1;
-		iTween.RotateTo(cam.gameObject, iTween.Hash("x", 20, "y",330.95, "z", 0, "time", 1.2f, "delay", .01, "easytype", "easeInOutCirc"));
+		iTween.RotateTo(cam.gameObject, iTween.Hash("x", 20, "y",330.95, "z", 0, "time", 1.2f, "delay", .01, "easetype", "easeInOutCirc"));
                
         firstLightAngle();
         Invoke("powermodeBool", 3.0f);
@@ -144,7 +144,7 @@ public class SmoothFollowCs : MonoBehaviour
 		}
         
         // While no target is assigned, it is looked up by the name "AJ" every frame.
-        if (!target) target = GameObject.Find("AJ").transform;
+        if (!target && GameObject.Find("AJ")) target = GameObject.Find("AJ").transform;
         if (target && PlyerMStright.playerStraight)
         {
 

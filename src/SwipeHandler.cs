@@ -271,7 +271,7 @@ public class SwipeHandler : MonoBehaviour {
 							mouseStartArea = 0;
 						}
 						
-						for(int i = 1; i < prevSmoothValue.Length; ++i)
+						for(int i = prevSmoothValue.Length - 1; i > 0; --i)
 						{
 							prevSmoothValue[i] = prevSmoothValue[i - 1];
 						}
@@ -284,7 +284,9 @@ public class SwipeHandler : MonoBehaviour {
 					pos = new Vector3(touch.position.x, Screen.height - touch.position.y, 0);
 					tPos = matrix.inverse.MultiplyPoint3x4(pos);
 					
-					// Start flags are kept per finger, indexed by fingerId.
+					// Start flags are kept per finger, indexed by fingerId; other fingers are ignored.
+					if(touch.fingerId >= fingerStartArea.Length)
+						continue;
 					if(touch.phase == TouchPhase.Began && mouseRect.Contains(tPos))
 					{
 						fingerStartArea[touch.fingerId] = 1;
@@ -334,7 +336,7 @@ public class SwipeHandler : MonoBehaviour {
 							}
 						}
 						
-						for(int i = 1; i < prevSmoothValue.Length; ++i)
+						for(int i = prevSmoothValue.Length - 1; i > 0; --i)
 						{
 							prevSmoothValue[i] = prevSmoothValue[i - 1];
 						}

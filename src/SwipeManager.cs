@@ -33,8 +33,8 @@ public class SwipeManager : MonoBehaviour {
 
 		SwipeHandler.SharedInstance.NumberOfLevel=obj.Length;
 		// Example: 8 objects give maxValue 5 and partWidth 960/5 = 192 by integer division.
-		// Exactly 3 objects make that division by zero throw.
-		SwipeHandler.SharedInstance.maxValue=SwipeHandler.SharedInstance.NumberOfLevel-maxValue;//3 show screens
+		// Three objects or fewer still scroll by one part.
+		SwipeHandler.SharedInstance.maxValue=Mathf.Max(1,SwipeHandler.SharedInstance.NumberOfLevel-maxValue);//3 show screens
 		SwipeHandler.SharedInstance.partWidth=960/SwipeHandler.SharedInstance.maxValue;
 		SwipeHandler.SharedInstance.Setup ();
 

@@ -35,11 +35,12 @@ public class Timer1 : MonoBehaviour {
 
 	void OnGUI () {
 		if (this.gameObject.activeInHierarchy) {
-			// Time is added at half rate on every OnGUI call. OnGUI can run several times per
-			// frame, and each call adds again.
-			guiTime = Time.deltaTime / 2 + guiTime;
+			// OnGUI can run several times per frame, so time is added on the repaint event only.
+			if (Event.current.type == EventType.Repaint)
+				guiTime = Time.deltaTime + guiTime;
 			restSeconds = countDownSeconds - guiTime;
 			if (restSeconds <= 0) {
+				restSeconds = 0;
 
 				print ("TimeUP add appears hear");
 			}

@@ -56,9 +56,8 @@ public class playerSetMovement : MonoBehaviour {
 				currentIndex = 2;
 			}
 
-			// The Lerp factor is 0.5 * deltaTime, about 0.008 at 60 fps, so this single call moves
-			// the player under 1% of the way toward the lane.
-			myplayer.transform.localPosition = Vector3.Lerp (transform.position, positionArray [currentIndex], 0.5f * Time.deltaTime);
+			// The model steps to its lane's local position.
+			myplayer.transform.localPosition = positionArray [currentIndex];
 			AnimationManager.mee.TurnRight ();
 			// comeDown puts the run animation back 0.6 s after the turn.
 			StartCoroutine ("comeDown");
@@ -82,7 +81,7 @@ public class playerSetMovement : MonoBehaviour {
 				currentIndex = 2;
 			}
 			
-			myplayer.transform.localPosition = Vector3.Lerp (transform.position, positionArray [currentIndex], 0.5f * Time.deltaTime);
+			myplayer.transform.localPosition = positionArray [currentIndex];
 
 			StartCoroutine ("comeDown");
 		}

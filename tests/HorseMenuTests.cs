@@ -9,7 +9,7 @@ public class HorseMenuTests : GameTest
 		return Find("Horse" + horse + "GUI").GetComponent<GUITexture>().GetScreenRect().x;
 	}
 
-	// Past the loading page's reload of the menu and the 3 s run-in of horse 1, on horse selection.
+	// Past the loading page and the 3 s run-in of horse 1, on horse selection.
 	void OpenHorseSelection()
 	{
 		Boot("HorseMenu");
@@ -39,7 +39,7 @@ public class HorseMenuTests : GameTest
 		Tap("pauseButton");
 		Tap("pauseHome");
 		Wait(3f);
-		Assert.Equal(new[] { "[scene] LoadingScene", "[scene] Game", "[scene] LoadingScene", "[scene] GoatSelectionScene" }, output.Where(l => l.StartsWith("[scene]")).Skip(3));
+		Assert.Equal(new[] { "[scene] LoadingScene", "[scene] Game", "[scene] LoadingScene", "[scene] GoatSelectionScene" }, output.Where(l => l.StartsWith("[scene]")).Skip(2));
 	}
 
 	[Fact]

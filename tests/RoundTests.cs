@@ -8,8 +8,7 @@ using Xunit;
 public abstract class RoundTest : GameTest
 {
 	/// <summary>
-	/// A round as the goat menu starts it (goat 2, time trial, the theme), on the scene the loading
-	/// page loads again when its bar is full; then OK on the task page.
+	/// A round as the goat menu starts it (goat 2, time trial, the theme); then OK on the task page.
 	/// </summary>
 	protected void StartRound(string scene = "Village_Theme", bool tutorialDone = true)
 	{
@@ -19,7 +18,7 @@ public abstract class RoundTest : GameTest
 		if (tutorialDone)
 			PlayerPrefs.SetInt("tutorialIndex", 1);
 		Boot(scene);
-		Wait(8);
+		Wait(1.5f);
 		Tap("TaskOk");
 	}
 }

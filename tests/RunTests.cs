@@ -23,14 +23,14 @@ public class RunTests : GameTest
 		Assert.Equal(Text("DistanceTravelled"), PlayerPrefs.GetInt("BestDistanceNSR").ToString());
 		Tap("TryAgainReset");
 		Wait(2f);
-		Assert.Equal(new[] { "[scene] LoadingScene", "[scene] GameJungle" }, output.Where(l => l.StartsWith("[scene]")).Skip(3).Take(2));
+		Assert.Equal(new[] { "[scene] LoadingScene", "[scene] GameJungle" }, output.Where(l => l.StartsWith("[scene]")).Skip(2).Take(2));
 	}
 
 	[Fact]
 	public void CoinsSaveMeAndTryAgainWithoutKey()
 	{
 		FreeRoam("Game", 1);
-		Wait(11f);
+		Wait(4.4f);
 		Assert.Equal("Coins : 5", Text("CoinsText"));
 		Wait(5f);
 		Assert.Equal("10", Text("KeysText"));
@@ -54,8 +54,8 @@ public class RunTests : GameTest
 	public void SwipeUpJumpsAnObstacleAndSwipeDownRollsUnderASlideObstacle()
 	{
 		FreeRoam("Game", 1);
-		// The rider runs 90 a second in the middle lane, past the loading page's reload at z -1613.
-		Wait(14.2f);
+		// The rider runs 90 a second in the middle lane.
+		Wait(7.6f);
 		Program.Swipe("up");
 		Wait(0.5f);
 		// Over the obstacle at z -900; one that is hit throws the rider back before it.

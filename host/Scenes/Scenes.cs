@@ -18,13 +18,16 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The game starts in LoadingScene; another scene is reached through it, as the game does.
+	/// The game starts in LoadingScene; another scene is reached through it, as the game does,
+	/// and the boot ends when that scene has loaded.
 	/// </summary>
 	public static void Boot(string scene)
 	{
 		if (scene != "LoadingScene")
 			GlobalVariables.g_sSceneToBeLoaded = scene;
 		EngineHost.LoadScene("LoadingScene");
+		while (Application.loadedLevelName != scene)
+			EngineHost.Step();
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null)

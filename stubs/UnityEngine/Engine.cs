@@ -622,7 +622,9 @@ namespace UnityEngine
 				RunCoroutines(false);
 				Broadcast("LateUpdate");
 				// OnGUI runs once per GUI event: a Layout and a Repaint event every frame.
+				Event.current.type = EventType.Layout;
 				Broadcast("OnGUI");
+				Event.current.type = EventType.Repaint;
 				Broadcast("OnGUI");
 				RunCoroutines(true);
 				ProcessDestroyQueue();

@@ -11,6 +11,20 @@ namespace UnityEngine
 		public FontStyle fontStyle;
 	}
 
+	public enum EventType
+	{
+		Repaint = 7,
+		Layout = 8
+	}
+
+	// The GUI event that the current OnGUI call handles.
+	public sealed class Event
+	{
+		public EventType type;
+
+		public static Event current { get; } = new Event();
+	}
+
 	public static class GUI
 	{
 		static readonly Stack<Rect> s_Groups = new Stack<Rect>();
