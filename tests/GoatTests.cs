@@ -64,6 +64,9 @@ public class GoatTests : RoundTest
 	{
 		StartRound();
 		GameObject man = Find("Villager"), enemy = Find("EnemyGoat");
+		man.GetComponent<CharacterAnimator>().run = true;
+		Wait(0.1f);
+		Assert.True(man.GetComponent<Animator>().GetBool("run"));
 		Program.Hold("LeftArrow", 1.25f);
 		Program.Hold("UpArrow", 0.2f);
 		Assert.False(man.GetComponent<Animator>().enabled);

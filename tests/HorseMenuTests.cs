@@ -38,6 +38,7 @@ public class HorseMenuTests : GameTest
 		// Home from the run: the loading page acts on g_sSceneToBeLoaded, the request to Loading is taken.
 		Tap("pauseButton");
 		Tap("pauseHome");
+		Assert.Equal(1f, AudioListener.volume);
 		Wait(3f);
 		Assert.Equal(new[] { "[scene] LoadingScene", "[scene] Game", "[scene] LoadingScene", "[scene] GoatSelectionScene" }, output.Where(l => l.StartsWith("[scene]")).Skip(2));
 	}
@@ -52,6 +53,30 @@ public class HorseMenuTests : GameTest
 		Wait(1f);
 		Assert.Equal(0f, Find("Part2").transform.position.x, 3);
 		Assert.Equal(-115f / 3f, Find("Part1").transform.position.x, 3);
+
+		// Under half a part, but the drift from the last five samples carries it one part on.
+		Vector2 start = new Vector2(640f, 360f);
+		EngineHost.Touch(TouchPhase.Began, start);
+		EngineHost.Step();
+		for (int i = 1; i <= 3; i++)
+		{
+			EngineHost.Touch(TouchPhase.Moved, start + Vector2.left * 50f * i);
+			EngineHost.Step();
+		}
+		EngineHost.Touch(TouchPhase.Ended, start + Vector2.left * 150f);
+		EngineHost.Step();
+		Wait(1f);
+		Assert.Equal(0f, Find("Part3").transform.position.x, 3);
+	}
+
+	[Fact]
+	public void AStripOfThreePartsLaysThemOutOnePartWideApart()
+	{
+		Boot("HorseMenu");
+		SwipeManager strip = Find("SwipeStrip").GetComponent<SwipeManager>();
+		strip.obj = new[] { strip.obj[0], strip.obj[1], strip.obj[2] };
+		Wait(1f);
+		Assert.Equal(115f, Find("Part2").transform.position.x, 3);
 	}
 
 	[Fact]

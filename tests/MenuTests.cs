@@ -54,6 +54,7 @@ public class MenuTests : MenuTest
 	{
 		ToMenu();
 		Assert.Equal("GoatSelectionScene", Application.loadedLevelName);
+		Assert.Single(output, "[scene] GoatSelectionScene");
 		Assert.Equal(0.25f, Find("PlayButton").transform.position.y, 3);
 		Assert.Equal("50", Text("MenuPoints"));
 		Assert.Equal(new[] { 50, 1, 5, 7, 10, 1 }, new[] { "TotalPointsScored", "EnabledGoat", "WatchVideoTo5", "WatchVideoTo7", "WatchVideoTo10", "FreeModePurchased" }.Select(k => PlayerPrefs.GetInt(k)));
@@ -83,7 +84,10 @@ public class MenuTests : MenuTest
 	{
 		ToMenu();
 		TapWait("PlayButton", 3);
+		// A second tap while the strip still moves is refused.
+		Tap("RightArrow");
 		TapWait("RightArrow", 1);
+		Assert.Equal(-0.81f, Find("Themes").transform.position.x, 3);
 		TapWait("CityThemeButton", 3);
 		Assert.Null(Find("TimeTrialButton"));
 		TapWait("ThemeSelectionBackButton", 4);

@@ -29,15 +29,16 @@ public class RunTests : GameTest
 	[Fact]
 	public void CoinsSaveMeAndTryAgainWithoutKey()
 	{
+		PlayerPrefs.SetInt("KeysNumber", 2);
 		FreeRoam("Game", 1);
 		Wait(4.4f);
 		Assert.Equal("Coins : 5", Text("CoinsText"));
 		Wait(5f);
-		Assert.Equal("10", Text("KeysText"));
+		Assert.Equal("2", Text("KeysText"));
 		float fell = Find("Player").transform.position.z;
 		Tap("saveMePlay");
 		Assert.Null(Find("SaveMeGUI"));
-		Assert.Equal(9, PlayerPrefs.GetInt("KeysNumber"));
+		Assert.Equal(1, PlayerPrefs.GetInt("KeysNumber"));
 		Assert.InRange(fell - Find("Player").transform.position.z, 230f, 245f);
 		Wait(4f);
 		Assert.Null(Find("SaveMeGUI"));
@@ -48,6 +49,22 @@ public class RunTests : GameTest
 		Wait(8f);
 		Assert.NotNull(Find("TryAgainGUI"));
 		Assert.Null(Find("SaveMeGUI"));
+		// Both falls of the run add its coins to the saved total once.
+		Assert.Equal(int.Parse(Text("CoinsCollected")), PlayerPrefs.GetInt("TotalCoinsNSR"));
+	}
+
+	[Fact]
+	public void TheLaneRiderStepsALaneAKeyWithinTheOuterLanes()
+	{
+		FreeRoam("Game", 1);
+		Transform model = Find("LaneRiderModel").transform;
+		Program.Hold("RightArrow", 0f);
+		Assert.Equal(new Vector3(7f, 0f, 0f), model.localPosition);
+		foreach (int lane in new[] { 0, -7, -7 })
+		{
+			Program.Hold("LeftArrow", 0f);
+			Assert.Equal(new Vector3(lane, 0f, 0f), model.localPosition);
+		}
 	}
 
 	[Fact]

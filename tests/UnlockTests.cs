@@ -14,10 +14,19 @@ public class UnlockTests : MenuTest
 		ToGoatSelection();
 		TapWait("NextButton", 3);
 		Assert.Equal("10000", Text("GoatPrice"));
+		// The buy button buys the goat on show.
+		TapWait("NextButton", 3);
+		Assert.Equal("20000", Text("GoatPrice"));
 		TapWait("BuyButton", 1);
-		Assert.Equal(2, PlayerPrefs.GetInt("EnabledGoat"));
-		Assert.Equal(15000, PlayerPrefs.GetInt("TotalPointsScored"));
-		Assert.Equal("15000", Text("GoatPoints"));
+		Assert.Equal(3, PlayerPrefs.GetInt("EnabledGoat"));
+		Assert.Equal(5000, PlayerPrefs.GetInt("TotalPointsScored"));
+		Assert.Equal("5000", Text("GoatPoints"));
+		Assert.Null(Find("BuyButton"));
+		// The lower goats are owned then: nothing buys or shares them again.
+		TapWait("PrevButton", 3);
+		Assert.Null(Find("BuyButton"));
+		Assert.Null(Find("ShareButton"));
+		TapWait("PrevButton", 3);
 		Assert.Null(Find("BuyButton"));
 	}
 
