@@ -19,14 +19,14 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The game starts in LoadingScene; another scene is reached through it, as the game does,
-	/// and the boot ends when that scene has loaded.
+	/// and the boot ends when that scene has loaded (at once for a scene that is not registered).
 	/// </summary>
 	public static void Boot(string scene)
 	{
 		if (scene != "LoadingScene")
 			GlobalVariables.g_sSceneToBeLoaded = scene;
 		EngineHost.LoadScene("LoadingScene");
-		while (Application.loadedLevelName != scene)
+		while (Application.GetStreamProgressForLevel(scene) == 1f && Application.loadedLevelName != scene)
 			EngineHost.Step();
 	}
 
