@@ -58,7 +58,7 @@ public class TimeUpHandler : MonoBehaviour
 		// Overwrites the total read above with this round's points only. Convert.ToInt16 rounds to
 		// the nearest value and throws OverflowException above 32767. Example: a 620 bonus plus a
 		// score of 300 gives 920.
-		totalPointsScored = Convert.ToInt16(GameplayManager.Instance.levelCompleteTimer * 50f + (float)currentScore);
+		totalPointsScored = Convert.ToInt16(GameplayManager.Instance.levelCompleteTimer * 50f + currentScore);
 		// Adds this round to the saved total, while the label below shows only this round.
 		PlayerPrefs.SetInt(GlobalVariables.g_sTotalPointsScored, totalPointsScored + PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored));
 		lc_TotalScoreDisplay.GetComponent<GUIText>().text = totalPointsScored.ToString();
@@ -78,7 +78,7 @@ public class TimeUpHandler : MonoBehaviour
 
 	private void Update()
 	{
-		if ((bool)GameplayManager.Instance && GameplayManager.Instance.mGameState == eGAME_STATE.GameOverState && Input.GetKeyDown(KeyCode.Escape))
+		if (GameplayManager.Instance && GameplayManager.Instance.mGameState == eGAME_STATE.GameOverState && Input.GetKeyDown(KeyCode.Escape))
 		{
 		}
 	}
