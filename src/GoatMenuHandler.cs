@@ -1106,7 +1106,7 @@ public class GoatMenuHandler : MonoBehaviour
 	{
 		print("in change scene");
 		// Every theme except VILLAGE, CITY included, maps to the jungle scenes. If the mode is
-		// neither TIMETRAIL nor 0, g_sSceneToBeLoaded keeps whatever value it already had.
+		// neither TIMETRAIL nor FREE_ROAM, g_sSceneToBeLoaded keeps whatever value it already had.
 		if(GlobalVariables.mGamePlayMode == eGAMEPLAY_MODE.TIMETRAIL)
 		{
 			if(GlobalVariables.mGameTheme == eGAME_THEME.VILLAGE)
@@ -1118,7 +1118,7 @@ public class GoatMenuHandler : MonoBehaviour
 				GlobalVariables.g_sSceneToBeLoaded = "Jungle_Theme";
 			}
 		}
-		else if((int)GlobalVariables.mGamePlayMode == 0)
+		else if(GlobalVariables.mGamePlayMode == eGAMEPLAY_MODE.FREE_ROAM)
 		{
 			if(GlobalVariables.mGameTheme == eGAME_THEME.VILLAGE)
 			{
