@@ -65,7 +65,7 @@ public class GoatSelectionHandler : MonoBehaviour {
 		totalPoints=PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored);
 		mg_AvaliablePoints.text=totalPoints.ToString();
 		// Once the enabled-goat value is 5, both unlock-all objects are hidden.
-		if(PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat)==5)
+		if(PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat)==GlobalVariables.g_iTotalGoatCharacters)
 		{
 			AllGoatUnlock.SetActive(false);
 			mg_UnlockAll_Goats.SetActive(false);
@@ -167,7 +167,7 @@ public class GoatSelectionHandler : MonoBehaviour {
 	/// </summary>
 	void RequestToBuyAllGoat(int _gSelectionIndex)
 	{
-		if(PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat)==5)
+		if(PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat)==GlobalVariables.g_iTotalGoatCharacters)
 			return;
 		
 		PlayerPrefs.SetInt("gSelectionIndex",_gSelectionIndex);
