@@ -61,7 +61,7 @@ public class ThemeSelectionHandler : MonoBehaviour
 		{
 			if (_instance == null)
 			{
-				_instance = (ThemeSelectionHandler)UnityEngine.Object.FindObjectOfType(typeof(ThemeSelectionHandler));
+				_instance = (ThemeSelectionHandler)FindObjectOfType(typeof(ThemeSelectionHandler));
 			}
 			return _instance;
 		}
@@ -179,7 +179,7 @@ public class ThemeSelectionHandler : MonoBehaviour
 		iTween.MoveTo(mg_Title, iTween.Hash("position", new Vector3(0.335f, 1.25f, 0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeInOutExpo));
 		iTween.MoveTo(mg_TitleStrip, iTween.Hash("position", new Vector3(0.3f, 2f, 0f), "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.easeInOutExpo));
 		delay += 0.1f;
-		iTween.FadeTo(mg_BG, iTween.Hash("a", 0f, "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.linear, "oncomplete", "OnExitAnimationComplete", "oncompletetarget", base.gameObject));
+		iTween.FadeTo(mg_BG, iTween.Hash("a", 0f, "time", 0.35f, "delay", delay, "easetype", iTween.EaseType.linear, "oncomplete", "OnExitAnimationComplete", "oncompletetarget", gameObject));
 	}
 
 	/// <summary>
@@ -188,6 +188,6 @@ public class ThemeSelectionHandler : MonoBehaviour
 	public void OnExitAnimationComplete()
 	{
 		GoatMenuHandler.Instance.moveToMenuPage();
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }
