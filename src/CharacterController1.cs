@@ -58,7 +58,7 @@ public class CharacterController1 : MonoBehaviour
 
 	
 
-	private CharacterController1.eCHARACTER_STATE mCharacterState;
+	private eCHARACTER_STATE mCharacterState;
 
 		
 	public Vector3 moveDirection = new Vector3();
