@@ -42,8 +42,6 @@ public class CharacterAnimator : MonoBehaviour
 	void SetRandomIdleNumber ()
 	{
 		// With int bounds Range excludes 11, so IdleNumber is 0 to 10.
-		float num = Random.Range (0, 11);
-		
-		GetComponent<Animator> ().SetInteger ("IdleNumber", (int)num);
+		GetComponent<Animator> ().SetInteger ("IdleNumber", Random.Range (0, 11));
 	}
 }
