@@ -19,7 +19,7 @@ public class hippoScript : MonoBehaviour {
 			} 
 			else 
 			{
-				Object.Destroy (this.gameObject);
+				Destroy (this.gameObject);
 			}
 		}
 	}
