@@ -176,16 +176,16 @@ public class LoopTrackCs : MonoBehaviour
 		}
 
 	/// <summary>
-	/// Draws from [num1, num2) until it finds a value not in usedValues. Nothing is ever added to
+	/// Draws from [min, max) until it finds a value not in usedValues. Nothing is ever added to
 	/// usedValues here, so the first draw is always returned; if every value were listed, the loop
 	/// would never end.
 	/// </summary>
-	int RandNoRepeat (int num1, int num2)
+	int RandNoRepeat (int min, int max)
 	{
 		
-		int temp = UnityEngine.Random.Range (num1, num2);
+		int temp = UnityEngine.Random.Range (min, max);
 		while (usedValues.Contains (temp)) {
-			temp=UnityEngine.Random.Range (num1 ,num2);
+			temp=UnityEngine.Random.Range (min ,max);
 		}
 		return temp;
 	}
