@@ -459,7 +459,7 @@ public class LoopTrackCs : MonoBehaviour
 		print("change theme to" + randomTheme);
 		if (randomTheme < 0 || randomTheme > 7)
 			return;
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < totalTracks; i++)
 		{
 			bool shouldBeActive = i == randomTheme;
 			if (gm[i].activeInHierarchy != shouldBeActive)
