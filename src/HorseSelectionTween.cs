@@ -681,27 +681,27 @@ public class HorseSelectionTween : MonoBehaviour
 				// is released; next/previous presses after this do not change it in this class.
 				if (horseIndex == 1)
 				{
-					HorseSelectionTween.charSelected = "Player1";
+					charSelected = "Player1";
 				}
 				if (horseIndex == 2)
 				{
-					HorseSelectionTween.charSelected = "Player2";
+					charSelected = "Player2";
 				}
 				if (horseIndex == 3)
 				{
-					HorseSelectionTween.charSelected = "Player3";
+					charSelected = "Player3";
 				}
 				if (horseIndex == 4)
 				{
-					HorseSelectionTween.charSelected = "Player4";
+					charSelected = "Player4";
 				}
 				if (horseIndex == 5)
 				{
-					HorseSelectionTween.charSelected = "Player5";
+					charSelected = "Player5";
 				}
 				if (horseIndex == 6)
 				{
-					HorseSelectionTween.charSelected = "Player6";
+					charSelected = "Player6";
 				}
 			}
 
