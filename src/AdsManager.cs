@@ -496,13 +496,13 @@ public class AdsManager : ReadXML
 	}
 
 	// Show ad based on it's availability of admob or other ad network
-	void ShowAds (int num)
+	void ShowAds (int placement)
 	{
 		if (isPurchasedNoads ()) {
 			return;
 		}
 
-		if (admobPlacementsInfo.Contains (num.ToString ()) && otherAdsPlacementsInfo.Contains (num.ToString ())) {
+		if (admobPlacementsInfo.Contains (placement.ToString ()) && otherAdsPlacementsInfo.Contains (placement.ToString ())) {
 			// When a placement is in both lists, Admob and other networks alternate. The turn
 			// passes to "others" only if the interstitial actually showed.
 			if (alternativeAdsString == string.Empty || alternativeAdsString == "admob") {
@@ -518,9 +518,9 @@ public class AdsManager : ReadXML
 					ShowRewardedVideo (RewardType.None);
 				}
 			}
-		} else if (admobPlacementsInfo.Contains (num.ToString ())) {
+		} else if (admobPlacementsInfo.Contains (placement.ToString ())) {
 			AdmobHandler.Instance.ShowIntersitial ();
-		} else if (otherAdsPlacementsInfo.Contains (num.ToString ())) {
+		} else if (otherAdsPlacementsInfo.Contains (placement.ToString ())) {
 			if (canRequestAd) {
 				canRequestAd = false;
 				StartCoroutine (MakeRequestAdAvailable ());
