@@ -62,7 +62,7 @@ public class LoadingPage : MonoBehaviour {
         endProgress = 1.0f;
         // The integer Random.Range excludes its upper bound, so this picks index 0, 1 or 2 of
         // waitTime.
-        StartCoroutine(ProgressBarHandler(UnityEngine.Random.Range(0, 3)));
+        StartCoroutine(ProgressBarHandler(Random.Range(0, 3)));
     }
 
     void ChangeScene()
