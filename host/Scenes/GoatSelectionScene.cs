@@ -67,9 +67,9 @@ public static partial class Scenes
 		Add<GoatPopUpHandler>(goatOffer, "mg_ALL_GOATS", MenuGui("AllGoatsPanel", 0.4f, 1f, goatOffer, 0.3f, 0.35f), "mg_CloseBtn", MenuGui("AllGoatsClose", 0.57f, 1f, goatOffer, 0.06f, 0.09f), "mg_BuyButton", MenuGui("AllGoatsBuy", 0.445f, -1f, goatOffer, 0.11f, 0.08f));
 		GUIText videoCount = Text("VideoCount", 0.88f, 0.52f, "", goat);
 		GUITexture[] horseButtons = new GUITexture[6];
-		GameObject[] details = new GameObject[5];
-		Texture[] goatNames = new Texture[5];
-		for (int i = 0; i < 5; i++)
+		GameObject[] details = new GameObject[GlobalVariables.g_iTotalGoatCharacters];
+		Texture[] goatNames = new Texture[GlobalVariables.g_iTotalGoatCharacters];
+		for (int i = 0; i < GlobalVariables.g_iTotalGoatCharacters; i++)
 		{
 			if (i > 0)
 				horseButtons[i + 1] = MenuGui(i == 1 ? "ShareButton" : "VideoButton" + (i + 1), 0.8f, 0.45f, goat).GetComponent<GUITexture>();
@@ -128,7 +128,7 @@ public static partial class Scenes
 		string[] clipNames = { "idle1", "idle2", "eat", "roar", "walk" };
 		for (int i = 0; i < 5; i++)
 			clips[i] = new AnimationClip { name = clipNames[i] };
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < GlobalVariables.g_iTotalGoatCharacters; i++)
 		{
 			GameObject g = Obj("Goat" + (i + 1), new Vector3(0f, 0f, stops[i]));
 			Add<MenuGoatManager>(g, "idleAnimation1", clips[0], "idleAnimation2", clips[1], "eatAnimtion", clips[2], "roarAniamtion", clips[3], "walkAniamtion", clips[4],

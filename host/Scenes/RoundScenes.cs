@@ -90,7 +90,7 @@ public static partial class Scenes
 			"LevelComplete", complete, "TaskPageInGame", list, "PausePage", pause, "TimeOut", timeUp, "Instructions", instructions, "TaskPopUp", popup,
 			"A_closeBtn", Gui("A_Close", 0.7f, 0.7f, 0.05f, 0.08f, achievements).gameObject, "AchievementPopUp", achievements,
 			"I_Close", Gui("I_Close", 0.7f, 0.7f, 0.05f, 0.08f, instructions).gameObject, "_3DScoringText", score, "CameraObjScript", follow);
-		for (int i = 1; i <= 5; i++)
+		for (int i = 1; i <= GlobalVariables.g_iTotalGoatCharacters; i++)
 			Set(manager, "_Goat" + i, Goat(i));
 
 		World(jungle);
