@@ -208,11 +208,11 @@ public class GoatTests : RoundTest
 	public void AchievementsUnlockAtTheirTargetsAndThenStopCounting()
 	{
 		int[] targets = { 100, 500, 50, 5, 10, 5, 10, 5, 5, 10 };
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < targets.Length; i++)
 			PlayerPrefs.SetInt(GlobalVariables.g_sAchievementCurVal + (i + 1), targets[i] - (i % 2));
 		PlayerPrefs.SetInt("taskIndex", 3);
 		StartRound();
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < targets.Length; i++)
 			Assert.Equal(1 - i % 2, Saved(GlobalVariables.g_sAchievementBool + (i + 1)));
 		Assert.Equal("Achievement9", Find("AchievementUnlock").GetComponent<GUITexture>().texture.name);
 		Program.Hold("UpArrow", 0.1f);
