@@ -1462,15 +1462,15 @@ public class GameplayManager : MonoBehaviour
         if (AchievementsHandler.Instance == null)
             return;
         string _AchievementBoolKey;
-        string _CurrentBoolKey;
+        string _CurrentValKey;
         for (int i = 1; i <= m_iTotalAchievements; i++)
         {
             _AchievementBoolKey = GlobalVariables.g_sAchievementBool + "" + (i);
             if (PlayerPrefs.GetInt(_AchievementBoolKey) == 0)
             {
-                _CurrentBoolKey = GlobalVariables.g_sAchievementCurVal + "" + (i);
+                _CurrentValKey = GlobalVariables.g_sAchievementCurVal + "" + (i);
                 int mTargetVal=PlayerPrefs.GetInt(GlobalVariables.g_sAchievementTarget + "" + (i));
-                int mCurrentValOfThisAchievement = PlayerPrefs.GetInt(_CurrentBoolKey);
+                int mCurrentValOfThisAchievement = PlayerPrefs.GetInt(_CurrentValKey);
                 if (mTargetVal <= mCurrentValOfThisAchievement)
                 {
                     // The unlock flag is written before the animation so the same achievement

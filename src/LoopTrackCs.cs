@@ -194,7 +194,7 @@ public class LoopTrackCs : MonoBehaviour
 		// The 150 offset makes the rider count as 150 units behind its real z, which delays every
 		// segment move and pickup check below by that much.
 		PlayerXpos = Player.transform.position.z-150;
-		if (bool1 == false)
+		if (firstHalfDone == false)
 		{
 			// Leapfrog: once the rider (offset back 150 units) is within limitToCreatTrack of
 			// segment tnum0's start, segment tnum1 is moved one tempLength ahead of it. With
@@ -206,7 +206,7 @@ public class LoopTrackCs : MonoBehaviour
 				print("TrackGroup2[tnum1] Rotation" + TrackGroup2[tnum1].transform.rotation);
 
                 print("TrackGroup2[tnum1] Rotation After" + TrackGroup2[tnum1].transform.rotation);
-				bool1 = true; bool2 = true;
+				firstHalfDone = true; secondHalfDue = true;
 				once = true;
 				if (PlyerMStright.playerStraight)
 				{
@@ -219,17 +219,17 @@ public class LoopTrackCs : MonoBehaviour
 				TempIncNumb = 0;
 			}
 		}
-		// Second half of the leapfrog: segment tnum0 jumps ahead of tnum1. bool1 and bool2
-		// alternate so each segment is moved once per lap; clearing both here re-arms the first
-		// branch.
-		if (bool2 == true)
+		// Second half of the leapfrog: segment tnum0 jumps ahead of tnum1. firstHalfDone and
+		// secondHalfDue alternate so each segment is moved once per lap; clearing both here
+		// re-arms the first branch.
+		if (secondHalfDue == true)
 		{
 			if (PlayerXpos >= TrackGroup2[tnum1].transform.position.z - limitToCreatTrack)
 			{
 				TrackGroup2[tnum0].transform.position = new Vector3(TrackGroup2[tnum1].transform.position.x, TrackGroup2[tnum1].transform.position.y, TrackGroup2[tnum1].transform.position.z + tempLength);
 				
                 print("TrackGroup2[tnum0] Rotation After" + TrackGroup2[tnum0].transform.rotation);
-				bool2 = false; bool1 = false; once = true;
+				secondHalfDue = false; firstHalfDone = false; once = true;
 				// Unlike the first branch, this step does not check that
 				// PlyerMStright.playerStraight exists before it speeds up the rider and animation.
 				PlyerMStright.playerStraight.PlayerVelocity++;
@@ -569,7 +569,7 @@ public class LoopTrackCs : MonoBehaviour
 	bool once;
 	private string ChartoLoad = string.Empty;
 	private GameObject playerObj;
-	bool bool1=false, bool2=false;
+	bool firstHalfDone=false, secondHalfDue=false;
 	//temporary show help for now.............
 	public GUITexture help1, help2, help3;
 	int h1Count=0;

@@ -55,10 +55,10 @@ public class PlyerMStright : MonoBehaviour
 	public ParticleEmitter waterPartcls;
 
 		
-	private float XX;
-	private float YY;
-	private float tempx;
-	private float tempy;
+	private float dragX;
+	private float dragY;
+	private float absDragX;
+	private float absDragY;
 	private bool canPlayerMove;
 	private bool onlyonce;
 	private Vector3 fallPos;
@@ -213,24 +213,24 @@ public class PlyerMStright : MonoBehaviour
 
 			if (Input.GetMouseButton(0))
 			{
-				XX = Input.mousePosition.x - currentPos.x;
-				YY = Input.mousePosition.y - currentPos.y;
-				if (XX < 0)
+				dragX = Input.mousePosition.x - currentPos.x;
+				dragY = Input.mousePosition.y - currentPos.y;
+				if (dragX < 0)
 				{
-					tempx = -1 * XX;
+					absDragX = -1 * dragX;
 				}
 				else
 				{
-					tempx = XX;
+					absDragX = dragX;
 				}
 
-				if (YY < 0)
+				if (dragY < 0)
 				{
-					tempy = -1 * YY;
+					absDragY = -1 * dragY;
 				}
 				else
 				{
-					tempy = YY;
+					absDragY = dragY;
 				}
 
 				// The larger of the horizontal and vertical drag decides between turn and
@@ -239,11 +239,11 @@ public class PlyerMStright : MonoBehaviour
 				if (canPlayerMove)
 				{
 
-					if (tempx > tempy)
+					if (absDragX > absDragY)
 					{
-						if (tempx > minimumDrag)
+						if (absDragX > minimumDrag)
 						{
-							if (XX < 0)
+							if (dragX < 0)
 							{
 								LeftTurn();
 								canPlayerMove = false;
@@ -257,9 +257,9 @@ public class PlyerMStright : MonoBehaviour
 					}
 					else
 					{
-						if (tempy > minimumDrag)
+						if (absDragY > minimumDrag)
 						{
-							if (YY < 0)
+							if (dragY < 0)
 							{
 								Roll();
 								canPlayerMove = false;

@@ -76,10 +76,10 @@ public class ThemeSelectionHandler : MonoBehaviour
 		EntryAnimation();
 		mg_AvaliablePoints.GetComponent<GUIText>().text = PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored).ToString();
 		// The counter is read and bumped on every opening of this screen, then saved by
-		// RequestToBuyAllGoat.
+		// RequestToBuyAllThemes.
 		tSelectionIndex = PlayerPrefs.GetInt("tSelectionIndex");
 		tSelectionIndex++;
-		RequestToBuyAllGoat(tSelectionIndex);
+		RequestToBuyAllThemes(tSelectionIndex);
 	}
 
 	/// <summary>
@@ -87,7 +87,7 @@ public class ThemeSelectionHandler : MonoBehaviour
 	/// shows and the count is reset to 0. While all themes are open this does nothing and the
 	/// count is not saved.
 	/// </summary>
-	private void RequestToBuyAllGoat(int _tSelectionIndex)
+	private void RequestToBuyAllThemes(int _tSelectionIndex)
 	{
 		if (PlayerPrefs.GetInt(GlobalVariables.g_sEnabledTheme) != GlobalVariables.g_iTotalThemes)
 		{

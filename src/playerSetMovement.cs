@@ -152,9 +152,9 @@ public class playerSetMovement : MonoBehaviour {
 	}
 	void LateUpdate (){
 		
-		Vector3 targetPosition = transform.TransformDirection(Vector3.up);
+		Vector3 upAxis = transform.TransformDirection(Vector3.up);
 		// Orbits center about the local up axis at 1 degree per second, clockwise sign.
-		transform.RotateAround(center.position, targetPosition, -1f * Time.deltaTime);
+		transform.RotateAround(center.position, upAxis, -1f * Time.deltaTime);
 	}
 	
 }
