@@ -55,13 +55,13 @@ public class CarCollisionHandler : MonoBehaviour
             // This requires the struck object to be a child of an object that carries ObjectID.
             // OnDestroyObject runs on every hit, before the first-hit check.
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             // The break-up runs only while the struck piece has no Rigidbody. Once it is loose,
             // later hits skip it, so masses and drag are not reset.
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     // Unity allows only one Rigidbody per object, so one is added only when it is
@@ -75,27 +75,27 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             ApplyForceForColliderObj(mf_Force, _col.gameObject);
             // Scoring is guarded by this flag, so each object is reported once. The break-up,
             // particle and push above still run on every hit.
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "WoodenBox")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -105,26 +105,26 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             // No extra impulse is given in this branch, so pieces move only from the physics
             // contact.
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Cart" || _col.gameObject.tag == "Wheel" || _col.gameObject.tag == "FruitShop")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -134,27 +134,27 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             // Carts, wheels and fruit shops get an impulse of 2 away along the car's reverse
             // velocity.
             ApplyForceForColliderObj(2, _col.gameObject);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "BananaTree")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -164,25 +164,25 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             ApplyForceForColliderObj(5, _col.gameObject);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Fence")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -193,25 +193,25 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             ApplyForceForColliderObj(5, _col.gameObject);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Pumpkin")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -229,25 +229,25 @@ public class CarCollisionHandler : MonoBehaviour
                     }
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             ApplyForceForColliderObj(5, _col.gameObject);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Cabbage" || _col.gameObject.tag == "RedFlower")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -258,29 +258,29 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             Vector3 force = Vector3.up;
             // The struck object must have a Rigidbody by now. It has one either from before or
             // because it is listed in objChildren and got one in the loop above. The push is
             // straight up in world space and ignores the car's direction.
             _col.gameObject.GetComponent<Rigidbody>().AddForce(force * 2.5f, ForceMode.Impulse);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Grapes")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -291,26 +291,26 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             Vector3 force = Vector3.up;
             _col.gameObject.GetComponent<Rigidbody>().AddForce(force * 1.5f, ForceMode.Impulse);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Sunflower")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -321,26 +321,26 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             Vector3 force = Vector3.up;
             _col.gameObject.GetComponent<Rigidbody>().AddForce(force * 2.5f, ForceMode.Impulse);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Wood")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -351,28 +351,28 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             Vector3 force = Vector3.up + Vector3.forward;
             // up + forward has length about 1.41, so the impulse is about 3.54 along world +Z and
             // up, not along the car's path.
             _col.gameObject.GetComponent<Rigidbody>().AddForce(force * 2.5f, ForceMode.Impulse);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
         else if (_col.gameObject.tag == "Barrel" || _col.gameObject.tag == "Pot" || _col.gameObject.tag == "WoodenBucket")
         {
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
-                float l_mass = l_cartID.getMassBasedOnObjectType();
+                GameObject[] l_childGameObject = l_objID.objChildren;
+                float l_mass = l_objID.getMassBasedOnObjectType();
                 foreach (GameObject _gameObj in l_childGameObject)
                 {
                     if (!_gameObj.GetComponent<Rigidbody>())
@@ -383,16 +383,16 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             Vector3 force = Vector3.up;
             _col.gameObject.GetComponent<Rigidbody>().AddForce(force * 1.5f, ForceMode.Impulse);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
     }
@@ -489,10 +489,10 @@ public class CarCollisionHandler : MonoBehaviour
             // Logs the tag on every generic city hit.
             Debug.Log(_col.gameObject.tag);
             ObjectsHandler.Instance.OnDestroyObject(_col.transform.parent.gameObject);
-            ObjectID l_cartID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
+            ObjectID l_objID = _col.transform.parent.gameObject.GetComponent<ObjectID>();
             if (!_col.gameObject.GetComponent<Rigidbody>())
             {
-                GameObject[] l_childGameObject = l_cartID.objChildren;
+                GameObject[] l_childGameObject = l_objID.objChildren;
                 // City pieces all use mass 1, whatever their object type.
                 float l_mass = 1f;
                 foreach (GameObject _gameObj in l_childGameObject)
@@ -505,15 +505,15 @@ public class CarCollisionHandler : MonoBehaviour
                     setMassAndAddColliderForObject(_gameObj, l_mass);
                 }
             }
-            if (l_cartID.mg_Particle)
+            if (l_objID.mg_Particle)
             {
-                l_cartID.mg_Particle.SetActive(true);
+                l_objID.mg_Particle.SetActive(true);
             }
             ApplyForceForColliderObj(7f, _col.gameObject);
-            if (!l_cartID.mb_ISCollided)
+            if (!l_objID.mb_ISCollided)
             {
-                l_cartID.mb_ISCollided = true;
-                GameplayManager.Instance.onObjectCollided(l_cartID.mObjectType, _col.gameObject.transform.position);
+                l_objID.mb_ISCollided = true;
+                GameplayManager.Instance.onObjectCollided(l_objID.mObjectType, _col.gameObject.transform.position);
             }
         }
     }
