@@ -10,9 +10,6 @@ public class GUISizeHandler : MonoBehaviour
 	
 	private float buildTexPageWidth = 1280;
 	private float buildTexPageHeight = 800;
-	
-	private float screenWidth = 1280;
-	private float screenHeight = 800;
 
 	
 	void Awake ()
@@ -86,9 +83,9 @@ public class GUISizeHandler : MonoBehaviour
                                        
                                        0, 
                                       
-                                      _guiTexture.texture.width / screenWidth * Screen.width, 
+                                      _guiTexture.texture.width / buildTexPageWidth * Screen.width, 
                                        
-                                       _guiTexture.texture.height / screenHeight * Screen.height);
+                                       _guiTexture.texture.height / buildTexPageHeight * Screen.height);
 		
 
 	}
