@@ -131,7 +131,7 @@ public class SoundHandler : MonoBehaviour
 		// The first background track is muted, not stopped, while the second plays; nothing shown
 		// unmutes it.
 		bgAudio.mute =true;
-		bgAudio2.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+		bgAudio2.GetComponent<AudioSource>().Play();
 	}
 	
 	
