@@ -26,8 +26,8 @@ public class SmoothFollowCs : MonoBehaviour
 	private Vector3 requiredPos, requiredAngle;
 	private Vector3 wantedPosition;
 	public bool horseDead;
-	private bool tempBool;
-	private float tempTval;
+	private bool camYHeld;
+	private float heldCamY;
 
 	public bool onlyTopView;
     public GameObject magnetIcon;
@@ -191,17 +191,17 @@ public class SmoothFollowCs : MonoBehaviour
 				transform.position = Vector3.Lerp(transform.position, wantedPosition, Time.deltaTime * damping);
                 if (PlyerMStright.playerStraight.isGround)
                 {
-                    requiredPos = Vector3.Lerp(transform.position, new Vector3(camPosX, tempTval, wantedPosition.z - camPosZ), Time.deltaTime * damping * 4);
+                    requiredPos = Vector3.Lerp(transform.position, new Vector3(camPosX, heldCamY, wantedPosition.z - camPosZ), Time.deltaTime * damping * 4);
                 }
                 else
                 {
-                    if (!tempBool)
+                    if (!camYHeld)
                     {  
-                        tempTval = transform.position.y - 0.5f;
-                        tempBool = true;
+                        heldCamY = transform.position.y - 0.5f;
+                        camYHeld = true;
                     }
                     
-                       requiredPos = Vector3.Lerp(transform.position, new Vector3(camPosX,tempTval, wantedPosition.z - camPosZ), Time.deltaTime * damping * 4);
+                       requiredPos = Vector3.Lerp(transform.position, new Vector3(camPosX,heldCamY, wantedPosition.z - camPosZ), Time.deltaTime * damping * 4);
                 }
                 
                 // One point per 10 units of camera z, offset by 17760. With startPoint 0, z =
